@@ -1,0 +1,9 @@
+namespace CommonTools
+{
+    public class AI_URL
+    {
+        public static string URL = CommonTools.GetConfigHelper.GetWordSelfLearnServerIp();
+        public static string PARAM = "text";
+
+    }
+}
