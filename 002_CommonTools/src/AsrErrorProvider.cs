@@ -1,5 +1,5 @@
 using CommonTools.Model;
-using MyLog;
+using Log4 = MyLog.Log4;
 using System;
 
 namespace CommonTools

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using cn.ixteria.asr.LTPropertyUtil;
 using Newtonsoft.Json.Linq;
 using MyLog.Log4;
-using cn.ixteria.asr.model;
 using System.Windows.Forms;
 using System.Net;
 using System.Collections;

@@ -167,13 +167,13 @@ namespace CommonTools
         /// <param name="url">激活地址</param>
         /// <param name="clientype">请求参数</param>
         /// <returns></returns>
-        public static LocationLicenseModel getNeedLicenseUnit(string url, Dictionary<string, string> clientype)
+        public static Model.CorpModel getNeedLicenseUnit(string url, Dictionary<string, string> clientype)
         {
-            LocationLicenseModel locationLicenseModel = null;
+            Model.CorpModel locationLicenseModel = null;
             try
             {
                 string httpJson = HttpHelper.PostHttpRequest(url, clientype, "");
-                locationLicenseModel = JsonConvert.DeserializeObject<LocationLicenseModel>(httpJson);
+                locationLicenseModel = JsonConvert.DeserializeObject<Model.CorpModel>(httpJson);
                 return locationLicenseModel;
             }
             catch (Exception ex)

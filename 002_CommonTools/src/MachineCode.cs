@@ -1,6 +1,6 @@
 using System.Management;
 using System.Text;
-using MyLog;
+using Log4 = MyLog.Log4;
 
 namespace CommonTools
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using MyLog;
+using Log4 = MyLog.Log4;
 
 namespace CommonTools
 {

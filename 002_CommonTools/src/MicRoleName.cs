@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.IO;
 using CommonTools.Model;
 using CommonTools.Provider;
-using MyLog;
+using Log4 = MyLog.Log4;
 
 namespace CommonTools
 {

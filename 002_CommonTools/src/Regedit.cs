@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using MyLog;
+using Log4 = MyLog.Log4;
 
 namespace CommonTools
 {

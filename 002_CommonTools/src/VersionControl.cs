@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using MyLog.Log4;
 using Newtonsoft.Json.Linq;
-using cn.ixteria.asr.LTPropertyUtil;
 using System.Windows.Forms;
 
 namespace CommonTools

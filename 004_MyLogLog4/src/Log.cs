@@ -68,6 +68,22 @@ namespace MyLog.Log4
         }
 
         /// <summary>
+        /// Info级别的输入，日志名取自type
+        /// </summary>
+        public static void Info(Type type, string msg)
+        {
+            LogManager.GetLogger(type).Info(msg);
+        }
+
+        /// <summary>
+        /// error级别的输入，日志名取自type
+        /// </summary>
+        public static void Error(Type type, string msg)
+        {
+            LogManager.GetLogger(type).Error(msg);
+        }
+
+        /// <summary>
         /// 根据分隔符参数拼接字符串
         /// </summary>
         private static string getString(params string[] strs)

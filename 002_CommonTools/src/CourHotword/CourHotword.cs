@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-#if !NET_20
-using CHN_CHAR_INFO;
-#endif
 
 namespace CourHotword
 {

@@ -4,7 +4,7 @@ using System.Text;
 using System.IO;
 using System.Windows;
 using CommonTools.Provider;
-using MyLog;
+using Log4 = MyLog.Log4;
 
 namespace CommonTools.Model
 {

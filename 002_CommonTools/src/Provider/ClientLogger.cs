@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MyLog;
+using Log4 = MyLog.Log4;
 
 namespace CommonTools.Provider
 {

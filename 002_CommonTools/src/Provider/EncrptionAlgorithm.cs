@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Security.Cryptography;
-using MyLog;
+using Log4 = MyLog.Log4;
 
 namespace CommonTools.Provider
 {
