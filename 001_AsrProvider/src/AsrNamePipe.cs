@@ -395,7 +395,7 @@ namespace AsrProvider
                     SucessModel successModel = SucessModel.getModelByJson(json);
                     // Only final, non-blank results are saved and forwarded. Partial results still
                     // reach successHandle.
-                    if (successModel.StatusCode == Status.OK && !string.IsNullOrWhiteSpace(successModel.CurrentWord))
+                    if (successModel.StatusCode == Status.Complete && !string.IsNullOrWhiteSpace(successModel.CurrentWord))
                     {
                         asrContentWriter.WriteLine(string.Format("   {0}:{1}", successModel.Name, successModel.CurrentWord));
 
@@ -481,7 +481,7 @@ namespace AsrProvider
             {
                 receiveMsgTask.Wait(2000);
             }
-            Upload.uploadFile(asrContentPath, jsonContentPath, startClient,ClientLogger.CurrentLogType,guid);
+            Upload.uploadFile(asrContentPath, jsonContentPath, startClient,ClientLogger.ClientType,guid);
         }
         /// <summary>
         /// 杀死引擎进程

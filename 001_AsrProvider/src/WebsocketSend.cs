@@ -8,6 +8,7 @@ using WebSocketSharp;
 using WebSocketSharp.Server;
 
 using CommonTools;
+using CommonTools.Provider;
 using AsrProvider.Model;
 using MyLog.Log4;
 
@@ -45,17 +46,17 @@ namespace AsrProvider
         /// <returns>true：开启 false：关闭</returns>
         public bool SwitchRemote()
         {
-            return GetConfigHelper.GetCommitteeRemoteSetting() == InicofigHelper.committeeRemoteOpen;
+            return GetConfigHelper.GetCommitteeRemoteSetting() == MediaUploader.committeeRemoteOpen;
         }
 
         private int getPortByStartBy(string startBy)
         {
             // Any other value, including null, gets 8201.
-            if (startBy == ClientType.AddIn)
+            if (startBy == ClientLogger.clientTypeWord)
                 return 8198;
-            else if (startBy == ClientType.Spirit)
+            else if (startBy == ClientLogger.clientTypeSpirit)
                 return 8199;
-            else if (startBy == ClientType.Subtitle)
+            else if (startBy == ClientLogger.clientTypeSubtitle)
                 return 8200;
             return 8201;
         }
@@ -180,7 +181,7 @@ namespace AsrProvider
             {
                 base.OnClose(e);
             }
-            protected override void OnError(ErrorEventArgs e)
+            protected override void OnError(WebSocketSharp.ErrorEventArgs e)
             {
                 base.OnError(e);
             }

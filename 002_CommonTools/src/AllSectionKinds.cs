@@ -105,6 +105,11 @@ namespace CommonTools
         /// </summary>
         public static string about_s = "about";
 
+        /// <summary>
+        /// 设备类型
+        /// </summary>
+        public static string deviceType_x = "设备类型";
+
     }
 
 
@@ -129,6 +134,10 @@ namespace CommonTools
         public static string f_aLiPort = "阿里端口";
         public static string f_jieTongIp = "捷通Ip";
         public static string f_jieTongPort = "捷通端口";
+        /// <summary>
+        /// 引擎地址，"ip:端口"
+        /// </summary>
+        public static string t_ipAndPort = "引擎地址";
         public static string g_hotwordId = "热词Id";
         /// <summary>
         /// These track and volume keys carry no letter prefix, so the section they belong to is not
@@ -214,6 +223,11 @@ namespace CommonTools
         /// 归属区域
         /// </summary>
         public static string s_belongInfo="belongInfo";
+
+        /// <summary>
+        /// 麦克风类型，MicTypeEnum的值
+        /// </summary>
+        public static string x_type = "麦克风类型";
 
     }
 }

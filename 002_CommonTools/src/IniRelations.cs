@@ -47,7 +47,7 @@ namespace CommonTools
             relations.Add(new IniModels(AllSections.remoteShow_c, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.c_remoteIp, ""), new KeyValuePair<string, string>(AllKeys.c_remoteStatus, "0") }));
             relations.Add(new IniModels(AllSections.soundSetting_d, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.d_soundPath, PathProvider.Instance.getAsrServicePath()) }));
             relations.Add(new IniModels(AllSections.engineKinds_e, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.e_currentEngine, "4") }));
-            relations.Add(new IniModels(AllSections.ipAndPort_f, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.f_aLiIp, "203.0.113.11"), new KeyValuePair<string, string>(AllKeys.f_aLiPort, "80"), new KeyValuePair<string, string>(AllKeys.f_jieTongIp, "172.16.12.130"), new KeyValuePair<string, string>(AllKeys.f_jieTongPort, "12000") }));
+            relations.Add(new IniModels(AllSections.ipAndPort_f, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.f_aLiIp, "203.0.113.11"), new KeyValuePair<string, string>(AllKeys.f_aLiPort, "80"), new KeyValuePair<string, string>(AllKeys.f_jieTongIp, "172.16.12.130"), new KeyValuePair<string, string>(AllKeys.f_jieTongPort, "12000"), new KeyValuePair<string, string>(AllKeys.t_ipAndPort, "127.0.0.1:8101") }));
             // A new 32-character hex id is generated every time the defaults are rebuilt.
             relations.Add(new IniModels(AllSections.hotwordSetting_g, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.g_hotwordId, Guid.NewGuid().ToString().Replace("-", "")) }));
             relations.Add(new IniModels(AllSections.volumeSetting_h, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.h_commonMinVolume, "50") }));
@@ -75,6 +75,8 @@ namespace CommonTools
             relations.Add(new IniModels(AllSections.fuzzy_p, new KeyValuePair<string, string>[] { new KeyValuePair<string, string>(AllKeys.p_polyponySwitch, "0"), new KeyValuePair<string, string>(AllKeys.p_totalSwitch, "1") }));
             relations.Add(new IniModels(AllSections.selfLearn_q, new KeyValuePair<string, string>[] {
             new KeyValuePair<string, string>(AllKeys.q_ServerIp,  "http://203.0.113.12:83/api/ner") }));
+            relations.Add(new IniModels(AllSections.deviceType_x, new KeyValuePair<string, string>[] {
+            new KeyValuePair<string, string>(AllKeys.x_type, "2") }));
             relations.Add(new IniModels(AllSections.wordSide_r, new KeyValuePair<string, string>[] {
             new KeyValuePair<string, string>(AllKeys.r_fontSize, "16") }));
 
@@ -161,6 +163,12 @@ namespace CommonTools
         {
             bool a;
             return getValueBySecKey(section, key, out a);
+        }
+
+        //select value from dic where key = key
+        public static string getValueByKey(string key)
+        {
+            return getValueBySecKey(getSectionByKey(key), key);
         }
 
         //有值，写入满足section 满足key的 value，无覆盖，有覆盖 section 不存在直接报错，key不存在创建

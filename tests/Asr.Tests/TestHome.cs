@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 
 namespace Asr.Tests
 {
@@ -12,6 +13,13 @@ namespace Asr.Tests
 
         static TestHome()
         {
+            // The libraries append file names to BaseDirectory, which ends with a separator on
+            // .NET Framework; the test domain's base under Mono does not.
+            if (!AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
+            {
+                var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+                setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
+            }
             // Each run starts from empty settings.
             if (Directory.Exists(SpeechAddIn))
             {
