@@ -1,15 +1,25 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using AsrPlatformServer;
+using CommonTools;
 
 namespace Asr.Tests
 {
     /// <summary>
-    /// The libraries keep their files under Documents\SpeechAddIn (HOME comes from test.runsettings).
+    /// The libraries keep their files under Documents\SpeechAddIn (HOME comes from test.runsettings)
+    /// and talk to the speech platform server, whose stand-in runs here on 127.0.0.1 with its own
+    /// copy of the data file; the settings point at it before any test runs.
     /// </summary>
     internal static class TestHome
     {
         public static readonly string SpeechAddIn = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "SpeechAddIn");
+
+        public static readonly string PlatformData = Path.Combine(SpeechAddIn, "platform", "platform.json");
+
+        public static readonly PlatformServer Platform;
 
         static TestHome()
         {
@@ -25,7 +35,17 @@ namespace Asr.Tests
             {
                 Directory.Delete(SpeechAddIn, true);
             }
-            Directory.CreateDirectory(SpeechAddIn);
+            Directory.CreateDirectory(Path.GetDirectoryName(PlatformData));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "platform.json"), PlatformData);
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Platform = new PlatformServer(PlatformData, port);
+            Platform.Start();
+            SetConfigHelper.SetUpdateAdressSetting("127.0.0.1:" + port);
+            IniRelations.writeValueBySecKey(AllSections.selfLearn_q, AllKeys.q_ServerIp, "http://127.0.0.1:" + port + "/api/ner");
         }
 
         public static void Prepare()
