@@ -36,6 +36,7 @@ namespace Asr.Tests
                 Directory.Delete(SpeechAddIn, true);
             }
             Directory.CreateDirectory(Path.GetDirectoryName(PlatformData));
+            File.WriteAllLines(Path.Combine(SpeechAddIn, "HotWord.txt"), new[] { "人民法院", "审判长" });
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "platform.json"), PlatformData);
 
             var probe = new TcpListener(IPAddress.Loopback, 0);

@@ -7,30 +7,15 @@ namespace CommonTools.UserControl.img
     /// </summary>
     internal class BtnResource
     {
-        internal static Bitmap btn_Close
-        {
-            get { return load("btn_Close"); }
-        }
+        internal static readonly Bitmap btn_Close = load("btn_Close");
 
-        internal static Bitmap closeBlue
-        {
-            get { return load("closeBlue"); }
-        }
+        internal static readonly Bitmap closeBlue = load("closeBlue");
 
-        internal static Bitmap closeRed
-        {
-            get { return load("closeRed"); }
-        }
+        internal static readonly Bitmap closeRed = load("closeRed");
 
-        internal static Bitmap btnBlueDefult
-        {
-            get { return load("btnBlueDefult"); }
-        }
+        internal static readonly Bitmap btnBlueDefult = load("btnBlueDefult");
 
-        internal static Bitmap btnBlueHover
-        {
-            get { return load("btnBlueHover"); }
-        }
+        internal static readonly Bitmap btnBlueHover = load("btnBlueHover");
 
         private static Bitmap load(string name)
         {
