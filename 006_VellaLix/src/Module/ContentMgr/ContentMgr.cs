@@ -3,7 +3,6 @@ using WinRTCSDK;
 using log4net;
 using VellaLix.Module.RestAPI;
 using System.Drawing;
-using VellaLix.Module.RestAPI.Daas;
 
 namespace VellaLix.Module.ContentMgr
 {
@@ -20,7 +19,7 @@ namespace VellaLix.Module.ContentMgr
         static ILog log = LogManager.GetLogger(typeof(ContentMgr).Name);
 
         CTX.ContentSender mSender = null;
-        ContentStateManaged mState = ContentStateManaged.Disconnect;
+        ContentStateManaged mState = ContentStateManaged.ContentState_Idle;
         VellaLix.Module.RestAPI.RestAPI mRestAPI = null;
 
         /// <summary>
@@ -32,7 +31,7 @@ namespace VellaLix.Module.ContentMgr
             mRestAPI = resetAPI;
 
             mSender = new CTX.ContentSender(callbacks);
-            mState = ContentStateManaged.Disconnect;
+            mState = ContentStateManaged.ContentState_Idle;
         }
 
         public void shutdown()

@@ -1,0 +1,13 @@
+namespace VellaLix.Module.RestAPI
+{
+    /// <summary>
+    /// 网页地址模板
+    /// </summary>
+    public class Html5Urls
+    {
+        public string liveHostUrl = "";
+        public string liveListUrl = "";
+        public string meetingControlUrl = "";
+        public string pcScheduledMeetingUrl = "";
+    }
+}

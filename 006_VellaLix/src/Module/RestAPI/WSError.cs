@@ -1,0 +1,9 @@
+namespace VellaLix.Module.RestAPI
+{
+    public enum WSError
+    {
+        None,
+        LoginTimeout,
+        TickOut
+    }
+}

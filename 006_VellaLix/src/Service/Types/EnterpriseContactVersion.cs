@@ -1,0 +1,9 @@
+namespace VellaLix.Service.Types
+{
+    public class EnterpriseContactVersion
+    {
+        public string userID;
+        public string enterpriseId;
+        public long vs;
+    }
+}

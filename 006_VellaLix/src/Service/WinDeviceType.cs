@@ -1,0 +1,7 @@
+namespace VellaLix.Service
+{
+    public enum WinDeviceType
+    {
+        Desktop
+    }
+}

@@ -1,0 +1,8 @@
+namespace WinRTCSDK
+{
+    public enum CallModeManaged
+    {
+        Incall,
+        InOnlyContentTransferCall
+    }
+}

@@ -1,0 +1,11 @@
+namespace WinRTCSDK
+{
+    public enum CallStateManaged
+    {
+        Idle,
+        PreCallInit,
+        Dialing,
+        InCall,
+        Failed
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace WinRTCSDK
+{
+    public class ChooseDevParamManaged
+    {
+        public MediaDevTypeManaged devType;
+        public String symbolicLink;
+        public VideoCaptureOrdinalManaged vidCapOrdinal;
+    }
+}

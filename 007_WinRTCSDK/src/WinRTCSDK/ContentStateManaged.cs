@@ -1,0 +1,9 @@
+namespace WinRTCSDK
+{
+    public enum ContentStateManaged
+    {
+        ContentState_Idle,
+        Connected,
+        ContentState_Resumed
+    }
+}

@@ -1,0 +1,12 @@
+namespace WinRTCSDK
+{
+    public enum DualStreamStateManaged
+    {
+        DualStreamStopped,
+        DualStreamProvisioningMsg,
+        DualStreamStarting,
+        DualStreamStarted,
+        DualStreamStopping,
+        DualStreamFailed
+    }
+}

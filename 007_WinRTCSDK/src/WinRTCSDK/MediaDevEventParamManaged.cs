@@ -1,0 +1,8 @@
+namespace WinRTCSDK
+{
+    public class MediaDevEventParamManaged
+    {
+        public MediaDevTypeManaged devType;
+        public MediaDevEventManaged devEvent;
+    }
+}

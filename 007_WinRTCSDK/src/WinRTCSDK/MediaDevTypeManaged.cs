@@ -1,0 +1,9 @@
+namespace WinRTCSDK
+{
+    public enum MediaDevTypeManaged
+    {
+        AUDIO_INPUT,
+        AUDIO_OUTPUT,
+        VIDEO_INPUT
+    }
+}

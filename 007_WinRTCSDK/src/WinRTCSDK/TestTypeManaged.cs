@@ -1,0 +1,6 @@
+namespace WinRTCSDK
+{
+    public enum TestTypeManaged
+    {
+    }
+}
