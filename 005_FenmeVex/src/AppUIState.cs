@@ -69,7 +69,7 @@ namespace FenmeVex
         private bool mIsScheduledMeeetingControl = false;
         private UIDialType mCallType = UIDialType.AudioVideo;
         private string mSharingLocalCameraLink = string.Empty;
-        private UIDualStreamSharingType mUIDualStreamSharingType = UIDualStreamSharingType.Content;
+        private UIDualStreamSharingType mUIDualStreamSharingType = UIDualStreamSharingType.Screen;
         private string mContentOnlyConnectNum = string.Empty;
         private string mMediaSharingFile = string.Empty;
         private string mMediaSharingPath = string.Empty;
@@ -1051,6 +1051,14 @@ namespace FenmeVex
                 SetMainWindowShadow(1);
                 mConferenceOperationsWindow.Close();
                 mConferenceOperationsWindow = null;
+            }
+        }
+
+        public void CloseExitContentHintWindow()
+        {
+            foreach (Window window in Application.Current.Windows.OfType<ExitContentHintWindow>().ToList())
+            {
+                window.Close();
             }
         }
 
@@ -2127,12 +2135,12 @@ namespace FenmeVex
                             // connects.
                             if (ConferenceCallRecord.GetInstance().InCallVideoMute)
                             {
-                                NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.Prim, true);
+                                NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.VIDEO_PRIMARY, true);
                             }
 
                             else
                             {
-                                NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.Prim, false);
+                                NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.VIDEO_PRIMARY, false);
                             }
                             mCallSessionWindow.ShowToolBar();
                             mCallSessionWindow.StartTimer();
@@ -2178,7 +2186,7 @@ namespace FenmeVex
            
             // Sending content minimizes the call window and hides any receive window so they do
             // not cover the captured screen.
-            if (ContentStateManaged.Sending == contentStateInfo.contentState)
+            if (ContentStateManaged.Connected == contentStateInfo.contentState)
             {
                 if (UIDialType.ContentOnly != CallType && UIDialType.MediaOnly != CallType)
                 {
@@ -2204,7 +2212,7 @@ namespace FenmeVex
                 OpenContentSendWindow();
 
             }
-            else if (ContentStateManaged.Recving == contentStateInfo.contentState)
+            else if (ContentStateManaged.ContentState_Resumed == contentStateInfo.contentState)
             {
 
                 CloseContentSendWindow();
@@ -2221,7 +2229,7 @@ namespace FenmeVex
                     OpenContentRecvWindow(false);
                 }
 
-                ((ContentRecvViewModel)mContentRecvWindow.DataContext).onContentRecving(contentStateInfo.contentState==ContentStateManaged.Recving);
+                ((ContentRecvViewModel)mContentRecvWindow.DataContext).onContentRecving(contentStateInfo.contentState==ContentStateManaged.ContentState_Resumed);
             }
             else
             {
@@ -2468,7 +2476,7 @@ namespace FenmeVex
             {
                 // The sharing type chosen before starting decides which window follows: screen
                 // content, a media file or a camera.
-                if (UIDualStreamSharingType.Content == this.UIDualStreamSharingType)
+                if (UIDualStreamSharingType.Screen == this.UIDualStreamSharingType)
                 {
                     NemoServiceFactory.getNemoService().startScreenCapture();
 
@@ -2517,7 +2525,7 @@ namespace FenmeVex
 
             // Every state other than started or failed reaches this point, so capture or the share
             // window is torn down for stopping and stopped alike.
-            if (UIDualStreamSharingType.Content == this.UIDualStreamSharingType)
+            if (UIDualStreamSharingType.Screen == this.UIDualStreamSharingType)
             {
                NemoServiceFactory.getNemoService().stopScreenCapture();
             }
@@ -2581,7 +2589,7 @@ namespace FenmeVex
 
         }
 
-        private void CreateAecDebugConfigFile()
+        public void CreateAecDebugConfigFile()
         {
             string cfgFile = Environment.ExpandEnvironmentVariables("%USERPROFILE%") + @"\aelog.config";
 
@@ -2592,7 +2600,7 @@ namespace FenmeVex
             File.WriteAllText(cfgFile, cfgContent, Encoding.Default);
          }
 
-        private void DeleteAecDebugConfigFile()
+        public void DeleteAecDebugConfigFile()
         {
             string cfgFile = Environment.ExpandEnvironmentVariables("%USERPROFILE%") + @"\aelog.config";
             if (File.Exists(cfgFile))

@@ -1,4 +1,3 @@
-using VellaLix.Utils.File;
 using System.Xml.Serialization;
 
 namespace FenmeVex

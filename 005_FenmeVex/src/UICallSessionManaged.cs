@@ -23,6 +23,7 @@ namespace FenmeVex
         /// <summary>
         /// Values are explicit, so reordering members keeps their numbers.
         /// </summary>
+        Undefined = -1,         // 不在通话中
         ContentOnly = 0,
         MediaOnly = 1,
         AudioVideo = 2,

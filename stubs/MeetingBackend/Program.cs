@@ -13,7 +13,7 @@
 //   The content server: POST /content_server/v1/putcontent?res_id= (multipart metadata.txt and
 //     tiles) keeps the tiles per resource; GET /content_server/v1/getcontent?res_id=&origin_seq=
 //     answers a zip of the tiles changed since origin_seq (all for -1) with their metadata.
-//   The web pages that Html5Urls names, under /web/.
+//   The web pages that Html5Urls names, under /web/, with the links the data file lists for them.
 // Usage: MeetingBackend.exe [port] [data file]
 using System;
 using System.Collections.Concurrent;
@@ -123,8 +123,13 @@ namespace MeetingBackend
                 }
                 else if (path.StartsWith("/web/"))
                 {
-                    string page = "<html><body><h1>" + HttpUtility.HtmlEncode(path) + "</h1><p>" + HttpUtility.HtmlEncode(e.Request.Url.Query) + "</p></body></html>";
-                    reply(e, 200, Encoding.UTF8.GetBytes(page), "text/html; charset=utf-8");
+                    var page = new StringBuilder("<html><body><h1>" + HttpUtility.HtmlEncode(path) + "</h1><p>" + HttpUtility.HtmlEncode(e.Request.Url.Query) + "</p>");
+                    foreach (JToken link in mData["webPages"][path] ?? new JArray())
+                    {
+                        page.Append("<p><a href=\"" + HttpUtility.HtmlAttributeEncode((string)link["href"]) + "\">" + HttpUtility.HtmlEncode((string)link["text"]) + "</a></p>");
+                    }
+                    page.Append("</body></html>");
+                    reply(e, 200, Encoding.UTF8.GetBytes(page.ToString()), "text/html; charset=utf-8");
                 }
                 else
                 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows;
-using Microsoft.Shell;
 
 namespace FenmeVex.Common
 {

@@ -1,7 +1,5 @@
 using VellaLix;
-using VellaLix.Config;
 using VellaLix.Service;
-using VellaLix.Service.Object;
 using System;
 using System.Windows;
 using System.Windows.Input;

@@ -3,9 +3,7 @@ namespace FenmeVex.View {
     using System.Windows.Controls;
     using System.Windows;
     using System.Windows.Input;
-    using FenmeVex.Entity;
     using VellaLix.Service;
-    using VellaLix.Entity;
 
     /// <summary>
     /// ChooseSharingModeWindow.xaml 的交互逻辑

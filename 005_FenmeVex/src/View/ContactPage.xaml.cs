@@ -1,7 +1,4 @@
 using log4net;
-using FenmeVex.View.Conference;
-using FenmeVex.View.Dialog;
-using FenmeVex.View.MainWindows;
 using FenmeVex.ViewModel;
 using System;
 using System.Windows;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using FenmeVex.Message.WindowMessage.ViewInfo;
 
 namespace FenmeVex.View
 {

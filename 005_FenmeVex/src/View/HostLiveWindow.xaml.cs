@@ -1,5 +1,3 @@
-using FenmeVex.DataAccessLayer;
-using FenmeVex.FenmeVexException;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -9,7 +7,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Media.Effects;
 using System.Windows.Navigation;
 using VellaLix;
-using VellaLix.Data;
 
 namespace FenmeVex.View
 {

@@ -2,7 +2,6 @@ using log4net;
 using FenmeVex.ViewModel;
 using VellaLix.Module.RestAPI;
 using VellaLix.Service;
-using FenmeVex.Resources;
 using System;
 using System.Windows;
 using System.Windows.Input;
@@ -26,7 +25,7 @@ namespace FenmeVex.View {
         {
             // The reset and register links show only while the stored server address equals the
             // default host; any other server hides them.
-            if (GlobalDefs.ServerHost.Equals(GalvelioServiceFactory.getGalvelioService().dbGetServerAddress()))
+            if (GlobalDefs.ServerHost.Equals(NemoServiceFactory.getNemoService().dbGetServerAddress()))
             {
                 tbForgetPassword.Visibility = Visibility.Visible;
                 tbRegisterAccount.Visibility = Visibility.Visible;
@@ -87,7 +86,7 @@ namespace FenmeVex.View {
             // The version check runs only when the debug config enables upgrades; otherwise the
             // click just closes the menu.
             if (AppUIState.getIntance().CommonDebugConfig.upgradeEnable) {
-                GalvelioServiceFactory.getGalvelioService().restGetLatestVersion();
+                NemoServiceFactory.getNemoService().restGetLatestVersion();
             }
         }
         private void tbFeedback_MouseUp(object sender, MouseButtonEventArgs e) {
@@ -148,7 +147,7 @@ namespace FenmeVex.View {
             // The current stored address is loaded into the box each time the panel opens, so
             // edits left from a cancel are discarded.
             HideLoginInfo();
-            tbServerAddress.Text = GalvelioServiceFactory.getGalvelioService().dbGetServerAddress();
+            tbServerAddress.Text = NemoServiceFactory.getNemoService().dbGetServerAddress();
         }
 
         private void cloudServerCancel_MouseLeftButtonUp(object sender, EventArgs e) {
@@ -167,8 +166,8 @@ namespace FenmeVex.View {
             }
             // The address is stored before it is applied to the service, then the link visibility
             // is recomputed against it.
-            GalvelioServiceFactory.getGalvelioService().dbUpdateServerAddress(serverAddress);
-            GalvelioServiceFactory.getGalvelioService().setServerAddress(serverAddress);
+            NemoServiceFactory.getNemoService().dbUpdateServerAddress(serverAddress);
+            NemoServiceFactory.getNemoService().setServerAddress(serverAddress);
 
             InitLoginWindow();
         }

@@ -1,15 +1,10 @@
 namespace FenmeVex.View
 {
     using log4net;
-    using FenmeVex.Help;
-    using FenmeVex.View.Command;
-    using FenmeVex.View.CustomControl;
     using FenmeVex.ViewModel;
     using VellaLix.Module.RestAPI;
     using VellaLix.Service;
-    using VellaLix.Service.Interface;
     using VellaLix.Service.Types;
-    using VellaLix.Utility;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
@@ -26,44 +21,17 @@ namespace FenmeVex.View
     using System.Windows.Media.Imaging;
     using System.Windows.Navigation;
 
-    public class MainWindow : Window, IComponentConnector
+    public partial class MainWindow : Window
     {
-        internal Border bdGalvelioLiveWeb;
-        internal Border BoderEffect;
-        internal Button BtnMainClose;
-        internal Button BtnMainMax;
-        internal Button BtnMainMin;
-        internal Button Conference;
-        internal Button ConferenceOn;
-        internal Button Contact;
-        internal Button ContactOn;
-        internal Grid GrdTitleBar;
-        internal RowDefinition GridGalvelioLive;
-        internal RowDefinition GridShareCenter;
         private bool mBKickout;
         private ConferencePage conferencePage = new ConferencePage();
         private ContactPage contactPage = new ContactPage();
         private bool exitAppOnClosed = true;
         private static log4net.ILog log = LogManager.GetLogger(typeof(FenmeVex.View.MainWindow).Name);
         private WebBrowserOverlay mLiveWebBrowserOverlay;
-        internal Button galvelioLive;
-        internal Button galvelioLiveOn;
-        internal Frame PageFrame;
         private object pageObj;
-        internal Button Setting;
-        internal Button SettingOn;
         private SettingPage settingPage = new SettingPage();
-        internal Button ShareCenter;
-        internal Button ShareCenterOn;
         private ShareCenterPage shareCenterPage = new ShareCenterPage();
-        internal StackPanel stackPannelTitle;
-        internal TextBlock tbAbout;
-        internal TextBlock tbCheckGrade;
-        internal TextBlock tbFeedback;
-        internal TextBlock tbLogout;
-        internal ToggleButton tbMenu;
-        internal RowDefinition WebSocketStatusHeight;
-        private bool _contentLoaded;
 
         /// <summary>
         /// Starts on the conference page. The live overlay is created once here and reused, with
@@ -176,133 +144,13 @@ namespace FenmeVex.View
                 {
                     ((ContactPageViewModel) this.contactPage.DataContext).getContactFromDatabase();
                 }
-                GalvelioServiceFactory.getGalvelioService().restGetEnterpriseContacts();
+                NemoServiceFactory.getNemoService().restGetEnterpriseContacts();
             }), new object[0]);
         }
 
-        public void InitGalvelioLiveWeb()
+        public void InitNemoLiveWeb()
         {
             this.OpenGalvelioLiveWebBrowser();
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (!this._contentLoaded)
-            {
-                this._contentLoaded = true;
-                Uri resourceLocator = new Uri("/FenmeVex;component/view/mainwindows/mainwindow.xaml", UriKind.Relative);
-                Application.LoadComponent(this, resourceLocator);
-            }
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    ((MainWindow) target).SourceInitialized += new EventHandler(this.Window_SourceInitialized);
-                    ((MainWindow) target).Closed += new EventHandler(this.Window_Closed);
-                    ((MainWindow) target).Loaded += new RoutedEventHandler(this.Window_Loaded);
-                    return;
-                case 2:
-                    this.BoderEffect = (Border) target;
-                    return;
-                case 3:
-                    this.GridGalvelioLive = (RowDefinition) target;
-                    return;
-                case 4:
-                    this.GridShareCenter = (RowDefinition) target;
-                    return;
-                case 5:
-                    this.Conference = (Button) target;
-                    this.Conference.Click += new RoutedEventHandler(this.Conference_Click);
-                    return;
-                case 6:
-                    this.ConferenceOn = (Button) target;
-                    return;
-                case 7:
-                    this.galvelioLive = (Button) target;
-                    this.galvelioLive.Click += new RoutedEventHandler(this.GalvelioLive_Click);
-                    return;
-                case 8:
-                    this.galvelioLiveOn = (Button) target;
-                    return;
-                case 9:
-                    this.Contact = (Button) target;
-                    this.Contact.Click += new RoutedEventHandler(this.Contact_Click);
-                    return;
-                case 10:
-                    this.ContactOn = (Button) target;
-                    return;
-                case 11:
-                    this.ShareCenter = (Button) target;
-                    this.ShareCenter.Click += new RoutedEventHandler(this.ShareCenter_Click);
-                    return;
-                case 12:
-                    this.ShareCenterOn = (Button) target;
-                    return;
-                case 13:
-                    this.Setting = (Button) target;
-                    this.Setting.Click += new RoutedEventHandler(this.Setting_Click);
-                    return;
-                case 14:
-                    this.SettingOn = (Button) target;
-                    return;
-                case 15:
-                    this.WebSocketStatusHeight = (RowDefinition) target;
-                    return;
-                case 16:
-                    ((Border) target).MouseMove += new MouseEventHandler(this.TitleBar_MouseMove);
-                    ((Border) target).MouseRightButtonDown += new MouseButtonEventHandler(this.TitleBar_MouseRightBtnDown);
-                    return;
-                case 17:
-                    this.GrdTitleBar = (Grid) target;
-                    this.GrdTitleBar.MouseMove += new MouseEventHandler(this.TitleBar_MouseMove);
-                    return;
-                case 18:
-                    this.stackPannelTitle = (StackPanel) target;
-                    return;
-                case 19:
-                    this.tbMenu = (ToggleButton) target;
-                    return;
-                case 20:
-                    this.tbAbout = (TextBlock) target;
-                    this.tbAbout.MouseUp += new MouseButtonEventHandler(this.tbAbout_MouseUp);
-                    return;
-                case 21:
-                    this.tbCheckGrade = (TextBlock) target;
-                    this.tbCheckGrade.MouseUp += new MouseButtonEventHandler(this.tbCheckGrade_MouseUp);
-                    return;
-                case 22:
-                    this.tbFeedback = (TextBlock) target;
-                    this.tbFeedback.MouseUp += new MouseButtonEventHandler(this.tbFeedback_MouseUp);
-                    return;
-                case 23:
-                    this.tbLogout = (TextBlock) target;
-                    this.tbLogout.MouseUp += new MouseButtonEventHandler(this.tbLogout_MouseUp);
-                    return;
-                case 24:
-                    this.BtnMainMin = (Button) target;
-                    this.BtnMainMin.Click += new RoutedEventHandler(this.BtnMainMinimize_Click);
-                    return;
-                case 25:
-                    this.BtnMainMax = (Button) target;
-                    this.BtnMainMax.Click += new RoutedEventHandler(this.BtnMainMaximize_Click);
-                    return;
-                case 26:
-                    this.BtnMainClose = (Button) target;
-                    this.BtnMainClose.Click += new RoutedEventHandler(this.BtnMainClose_Click);
-                    return;
-                case 27:
-                    this.PageFrame = (Frame) target;
-                    return;
-                case 28:
-                    this.bdGalvelioLiveWeb = (Border) target;
-                    return;
-            }
-            this._contentLoaded = true;
         }
 
         /// <summary>
@@ -602,7 +450,7 @@ namespace FenmeVex.View
             this.tbMenu.IsChecked = false;
             if (AppUIState.getIntance().CommonDebugConfig.upgradeEnable)
             {
-                GalvelioServiceFactory.getGalvelioService().restGetLatestVersion();
+                NemoServiceFactory.getNemoService().restGetLatestVersion();
             }
         }
 
@@ -719,13 +567,13 @@ namespace FenmeVex.View
                         // reply reads CallType when it is forwarded to the record and contact view
                         // models.
                         AppUIState.getIntance().LiveInfoQuery = e.Uri.Query;
-                        AppUIState.getIntance().GalvelioLiveId = token;
+                        AppUIState.getIntance().NemoLiveId = token;
                         AppUIState.getIntance().CallType = UIDialType.AudioVideo;
-                        AppUIState.getIntance().CallSessionMode = UICallSessionMode.GalvelioLive;
+                        AppUIState.getIntance().CallSessionMode = UICallSessionMode.NemoLive;
                         AppUIState.getIntance().IsScheduledMeeetingControl = false;
                         // Only the number goes to the server. The reply comes back through
                         // onCallUrlInfo.
-                        GalvelioServiceFactory.getGalvelioService().restGetCallUrlInfo(src);
+                        NemoServiceFactory.getNemoService().restGetCallUrlInfo(src);
                     }
                 }
                 else if (e.Uri.LocalPath.Equals("/live/liveVideo/pcclient/manage"))

@@ -2,8 +2,6 @@ using System;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Input;
-using FenmeVex.Define;
-using FenmeVex.Tool;
 
 namespace FenmeVex.View
 {

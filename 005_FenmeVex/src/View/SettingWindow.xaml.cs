@@ -66,13 +66,13 @@ namespace FenmeVex.View
             {
                 switch(type)
                 {
-                    case MediaDevTypeManaged.MEDIA_DEVICE_VIDEO_INPUT:
+                    case MediaDevTypeManaged.VIDEO_INPUT:
                         mAppSettngsInfo.videoInID = string.Empty;
                         break;
-                    case MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_INPUT:
+                    case MediaDevTypeManaged.AUDIO_INPUT:
                         mAppSettngsInfo.audioInID = string.Empty;
                         break;
-                    case MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_OUTPUT:
+                    case MediaDevTypeManaged.AUDIO_OUTPUT:
                         mAppSettngsInfo.audioOutID = string.Empty;
                         break;
                 }
@@ -82,13 +82,13 @@ namespace FenmeVex.View
             // current selection.
             switch (type)
             {
-                case MediaDevTypeManaged.MEDIA_DEVICE_VIDEO_INPUT:
+                case MediaDevTypeManaged.VIDEO_INPUT:
                     InitVideoInDeviceList();
                     break;
-                case MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_INPUT:
+                case MediaDevTypeManaged.AUDIO_INPUT:
                     InitAudioInDeviceList();
                     break;
-                case MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_OUTPUT:
+                case MediaDevTypeManaged.AUDIO_OUTPUT:
                     InitAudioOutDeviceList();
                     break;
             }
@@ -100,7 +100,7 @@ namespace FenmeVex.View
             // 선택 목록 리스트 clear
             audioInDeviceComboBox.Items.Clear();
             // Audio In 장치 검색
-            audioInDeviceList = NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_INPUT);
+            audioInDeviceList = NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.AUDIO_INPUT);
             // With no devices the combo box stays empty, so SelectedIndex is -1 and the stored ID
             // is left unchanged.
             if (audioInDeviceList.Length <= 0)
@@ -152,7 +152,7 @@ namespace FenmeVex.View
         {
             audioOutDeviceComboBox.Items.Clear();
 
-            audioOutDeviceList = NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_OUTPUT);
+            audioOutDeviceList = NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.AUDIO_OUTPUT);
             if (audioOutDeviceList.Length <= 0)
             {
                 log.Info("InitAudioInDeviceList audioInDeviceList is null");
@@ -201,7 +201,7 @@ namespace FenmeVex.View
         private void InitVideoInDeviceList()
         {
             videoDeviceComboBox.Items.Clear();
-            videoInDeviceList = NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.MEDIA_DEVICE_VIDEO_INPUT);
+            videoInDeviceList = NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.VIDEO_INPUT);
             if (videoInDeviceList.Length <= 0)
             {
                 log.Info("InitAudioInDeviceList audioInDeviceList is null");
@@ -288,14 +288,14 @@ namespace FenmeVex.View
             // 사용자 설정 장치정보의 ID가 있을 경우에만, 설정
             if (mAppSettngsInfo.videoInID != string.Empty)
             {
-                param.devType = MediaDevTypeManaged.MEDIA_DEVICE_VIDEO_INPUT;
+                param.devType = MediaDevTypeManaged.VIDEO_INPUT;
                 param.symbolicLink = mAppSettngsInfo.videoInID;
-                param.vidCapOrdinal = VideoCaptureOrdinalManaged.VIDEO_CAP_ORDINAL_0;
+                param.vidCapOrdinal = VideoCaptureOrdinalManaged.VIDEO_PRIMARY;
                 NemoServiceFactory.getNemoService().ChooseMediaDev(param);
             }
             if (mAppSettngsInfo.audioInID != string.Empty)
             {
-                    param.devType = MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_INPUT;
+                    param.devType = MediaDevTypeManaged.AUDIO_INPUT;
                     param.symbolicLink = mAppSettngsInfo.audioInID;
                     NemoServiceFactory.getNemoService().ChooseMediaDev(param);
 
@@ -303,7 +303,7 @@ namespace FenmeVex.View
             if (mAppSettngsInfo.audioOutID != string.Empty)
             {
 
-                    param.devType = MediaDevTypeManaged.MEDIA_DEVICE_AUDIO_OUTPUT;
+                    param.devType = MediaDevTypeManaged.AUDIO_OUTPUT;
                     param.symbolicLink = mAppSettngsInfo.audioOutID;
                     NemoServiceFactory.getNemoService().ChooseMediaDev(param);
 

@@ -5,9 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using VellaLix.Module.Media;
 using WinRTCSDK;
-using VellaLix.Module.Notify;
 
 
 namespace FenmeVex.View
@@ -69,7 +67,7 @@ namespace FenmeVex.View
 		{
 			log.Info("onMediaDeviceChanged type: " + type + ", evt:"+evt);
 
-			if (type == MediaDevTypeManaged.MEDIA_DEVICE_TYPE_VIDEO_INPUT)
+			if (type == MediaDevTypeManaged.VIDEO_INPUT)
 			{
 				InitVideoInDeviceList();
 			}
@@ -81,7 +79,7 @@ namespace FenmeVex.View
 			// Cleared first so a device change does not leave duplicate or stale entries.
 			VideoInCbox.Items.Clear();
 
-			videoInDeviceList = VellaLix.Service.NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.MEDIA_DEVICE_TYPE_VIDEO_INPUT);
+			videoInDeviceList = VellaLix.Service.NemoServiceFactory.getNemoService().GetMediaDevList(MediaDevTypeManaged.VIDEO_INPUT);
 
 			int i = 0;
 
@@ -196,7 +194,7 @@ namespace FenmeVex.View
 				{
 					ChooseDevParamManaged param = new ChooseDevParamManaged();
 
-					param.devType = MediaDevTypeManaged.MEDIA_DEVICE_TYPE_VIDEO_INPUT;
+					param.devType = MediaDevTypeManaged.VIDEO_INPUT;
 
 					param.symbolicLink = mSharingCameraLink;
 
@@ -220,7 +218,7 @@ namespace FenmeVex.View
 					AppUIState.getIntance().UIDualStreamSharingType = UIDualStreamSharingType.Camera;
 
 					//开始双流会议
-					VellaLix.Service.NemoServiceFactory.getNemoService().dualStreamStart(AppUIState.getIntance().CallIndex, DualStreamModeManaged.SENT, DualStreamTypeManaged.NORMAL_DUALSTREAM);
+					VellaLix.Service.NemoServiceFactory.getNemoService().dualStreamStart(AppUIState.getIntance().CallIndex, DualStreamModeManaged.eDualStreamModeSend, DualStreamTypeManaged.NORMAL_DUALSTREAM);
 
 					this.Close();
 				}

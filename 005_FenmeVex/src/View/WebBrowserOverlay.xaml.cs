@@ -1,4 +1,3 @@
-using FenmeVex.View.Extend;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FenmeVex.ViewModel;
-using RALVEDOR.Nemo.Desktop;
 using System.Windows.Interop;
 
 namespace FenmeVex.View

@@ -2,11 +2,8 @@ using FenmeVex;
 using System.Windows.Threading;
 using WinRTCSDK;
 using System.Windows.Controls;
-using FenmeVex.Core;
-using FenmeVex.Services;
 using System.Windows;
 using System.Windows.Automation.Provider;
-using FenmeVex.Data;
 using FenmeVex.View;
 using VellaLix.Service;
 

@@ -1,5 +1,4 @@
 using log4net;
-using FenmeVex.Converter;
 using FenmeVex.Command;
 using FenmeVex.View;
 using VellaLix.Service;
@@ -14,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Input;
-using VellaLix.Utils.Sys;
 using Microsoft.Win32;
 using WinRTCSDK;
 
@@ -332,7 +330,7 @@ namespace FenmeVex.ViewModel
                     {
                         nemoLiveId = AppUIState.getIntance().NemoLiveId;
                     }
-                    NemoServiceFactory.getNemoService().makeCall(sb.ToString(), CallModeManaged.CALL_MODE_NORMAL, String.Empty, nemoLiveId, true, String.Empty);
+                    NemoServiceFactory.getNemoService().makeCall(sb.ToString(), CallModeManaged.Incall, String.Empty, nemoLiveId, true, String.Empty);
                 }
                 else
                 {
@@ -524,7 +522,7 @@ namespace FenmeVex.ViewModel
             }
             // After the call the camera is left muted while the speaker and microphone are
             // unmuted.
-            NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.PreferredCamera, true);
+            NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.VIDEO_PRIMARY, true);
             NemoServiceFactory.getNemoService().SetSpeakerMute(false);
             NemoServiceFactory.getNemoService().SetMicMute(false);
         }
@@ -586,12 +584,12 @@ namespace FenmeVex.ViewModel
                 // content audio is on.
                 if (AppUIState.getIntance().ServerProvision.enableDoubleStream)
                 {
-                    DualStreamModeManaged mode = DualStreamModeManaged.DUALSTREAM_CAMERA;
+                    DualStreamModeManaged mode = DualStreamModeManaged.eDualStreamModeSend;
                     if (AppUIState.getIntance().EnableContentAudio)
                     {
-                        mode = DualStreamModeManaged.DUALSTREAM_CAMERA_LARGE_STREAM_AUDIO;
+                        mode = DualStreamModeManaged.eDualStreamAndContentAudioSend;
                     }
-                    NemoServiceFactory.getNemoService().dualStreamStart(AppUIState.getIntance().CallIndex, mode, DualStreamTypeManaged.CONTENT_OUTGOING);
+                    NemoServiceFactory.getNemoService().dualStreamStart(AppUIState.getIntance().CallIndex, mode, DualStreamTypeManaged.eDualStreamPresentationChannel);
                 }
                 else
                 {
@@ -653,7 +651,7 @@ namespace FenmeVex.ViewModel
         {
             //toggle Video
             log.Info("openCameraExecute  ");
-            NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.PreferredCamera, false);
+            NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.VIDEO_PRIMARY, false);
         }
 
         private Boolean CanOpenCamera()
@@ -670,7 +668,7 @@ namespace FenmeVex.ViewModel
         {
             //toggle Video
             log.Info("closeCameraExecute  ");
-            NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.PreferredCamera, true);
+            NemoServiceFactory.getNemoService().SetVideoMute(VideoCaptureOrdinalManaged.VIDEO_PRIMARY, true);
         }
 
         private Boolean CanCloseCamera()

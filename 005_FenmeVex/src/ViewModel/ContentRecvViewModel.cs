@@ -8,8 +8,7 @@ using System.Text;
 using System.Windows.Media.Imaging;
 using System.Drawing;
 using log4net;
-using FenmeVex.View.PopupNotify;
-using org.zoolu.sip.address;
+using static FenmeVex.View.PopupNotify;
 using VellaLix.Service;
 using FenmeVex.Command;
 using WinRTCSDK;
@@ -335,7 +334,7 @@ namespace FenmeVex.ViewModel
                     nubmer.Append(this.Password);
                     nubmer.Append("@");
                     nubmer.Append("CONFNO");
-                    NemoServiceFactory.getNemoService().makeCall(nubmer.ToString(), CallModeManaged.eCallAudioVideoBFCP, "", "", true, "");
+                    NemoServiceFactory.getNemoService().makeCall(nubmer.ToString(), CallModeManaged.Incall, "", "", true, "");
                 }
                 else
                 {
@@ -545,7 +544,7 @@ namespace FenmeVex.ViewModel
 
             // Audio and media-only calls return to the main control window once the call windows
             // are closed.
-            if (AppUIState.getIntance().CallType == UIDialType.Audio ||
+            if (AppUIState.getIntance().CallType == UIDialType.ContentOnly ||
                 AppUIState.getIntance().CallType == UIDialType.MediaOnly)
             {
                 AppUIState.getIntance().OpenMainControlWindow();

@@ -16,7 +16,7 @@ namespace FenmeVex.ViewModel
         /// Unlike the other constructor, this one keeps null id, name, number and url, so Equals or
         /// GetHashCode can throw on such an instance.
         /// </summary>
-        public DeviceInfo(string id, string displayName, string number, string url, EDeviceType type, string password)
+        public DeviceInfo(string id, string displayName, string number, string url, EDeviceType type, string password = null)
         {
             Id = id;
             DisplayName = displayName;

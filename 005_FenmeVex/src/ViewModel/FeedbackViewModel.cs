@@ -6,7 +6,6 @@ using System;
 using System.Windows;
 using RestAPIResults = VellaLix.Module.RestAPI.RestAPIResults;
 using System.Timers;
-using taskcalllog4net.Common;
 
 namespace FenmeVex.ViewModel
 {

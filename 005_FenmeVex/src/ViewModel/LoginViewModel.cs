@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Input;
 using RestAPIResults = VellaLix.Module.RestAPI.RestAPIResults;
 using System.Timers;
-using taskcalllog4net.Common;
 using VellaLix.Service.Types;
 using VellaLix.Service;
 using VellaLix.Utils.Common;
@@ -406,7 +405,7 @@ namespace FenmeVex.ViewModel
         /// </summary>
         public bool onLoginResult(RestAPIResults err)
         {
-            if (err == RestAPIResults.RAIL_NO_ERROR)
+            if (err == RestAPIResults.Success)
             {
                 LoginState = ELoginState.E_LOGIN_SUCCUSS;
 

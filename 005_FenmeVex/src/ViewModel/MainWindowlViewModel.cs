@@ -2,7 +2,6 @@ using VellaLix.Module.RestAPI;
 using log4net;
 using System;
 using System.Windows.Media.Imaging;
-using taskcalllog4net.Common;
 using FenmeVex.Model;
 
 namespace FenmeVex.ViewModel

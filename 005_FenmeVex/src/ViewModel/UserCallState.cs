@@ -1,6 +1,4 @@
 using FenmeVex.ViewModel;
-using FenmeVex.Data;
-using RALVEDOR.Nemo.Desktop;
 using WinRTCSDK;
 using System.Windows;
 using System.Windows.Threading;

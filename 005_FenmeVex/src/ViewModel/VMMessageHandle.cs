@@ -3,8 +3,6 @@ using FenmeVex.Command;
 using FenmeVex.View;
 using System.Security.Cryptography;
 using System.Windows.Threading;
-using RALVEDOR.Nemo.Desktop;
-using FenmeVex.Data;
 using WinRTCSDK;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
@@ -50,6 +48,8 @@ namespace FenmeVex.ViewModel
         EDTH323,                /*< H.323终端类型 */
         EDTBRUCE,               /*< 即时视频大眼睛 */
         EDTTVBOX,
-        EDTUnknown              /*< 未知 */
+        EDTUnknown,             /*< 未知 */
+        EDTCLOUDCONTACT,        /*< 云通讯录联系人 */
+        EDTMCU                  /*< MCU */
     }
 }

@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using FenmeVex.ViewModel;
-using RALVEDOR.Nemo.Desktop;
 using System.Windows.Media.Animation;
 using FenmeVex.Command;
-using FenmeVex.Data;
 using FenmeVex.Common;
 using WinRTCSDK;
 using VellaLix.Service;

@@ -9,5 +9,7 @@ namespace VellaLix.Module.RestAPI
         public string liveListUrl = "";
         public string meetingControlUrl = "";
         public string pcScheduledMeetingUrl = "";
+        public string newScheduledMeetingUrl = "";
+        public string shareCenterUrl = "";
     }
 }
