@@ -1632,6 +1632,11 @@ namespace FenmeVex
                       {
                           mSettingWindow.onMediaDeviceChanged(type, evt);
                       }
+
+                      if (mSharingCameraSettingWindow != null)
+                      {
+                          mSharingCameraSettingWindow.onMediaDeviceChanged(type, evt);
+                      }
                   }
             }));
         }
@@ -1659,16 +1664,9 @@ namespace FenmeVex
             if (mCallSessionWindow != null)
             {
                 var  vInfo =new LayoutChangedInfoManaged();
-                // Removing by index while walking the original array shifts the copy, so indices
-                // after a removal point one entry further on in vInfos.
+                // The call window shows the people; content entries go to the receive window.
                 List<SDKLayoutInfoManaged> vInfos = info.layoutInfos.ToList();
-                for (int i = 0; i < info.layoutInfos.Length; i++)
-                {
-                   if(info.layoutInfos[i].isContent == true)
-                   {
-                       vInfos.RemoveAt(i);
-                   }
-                }
+                vInfos.RemoveAll(layoutInfo => layoutInfo.isContent);
                 vInfo.layoutInfos = vInfos.ToArray();
                 mCallSessionWindow.onVideoLayoutChanged(vInfo);
             }

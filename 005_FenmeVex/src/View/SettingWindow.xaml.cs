@@ -226,9 +226,9 @@ namespace FenmeVex.View
                 // listed camera stays selected.
                 videoDeviceComboBox.SelectedIndex = 0;
                 // 사용자 환경설정 장치가 지원될 경우 .. 
-                for (var j = 0; j < videoInDeviceList.Length; j++)
+                for (var j = 0; j < videoDeviceComboBox.Items.Count; j++)
                 {
-                    if (videoInDeviceList[j].symbolicLink.Equals(mAppSettngsInfo.videoInID))
+                    if (((CameraListItem)videoDeviceComboBox.Items[j]).devinfo.symbolicLink.Equals(mAppSettngsInfo.videoInID))
                     {
                         videoDeviceComboBox.SelectedIndex = j;
                         break;
@@ -273,10 +273,8 @@ namespace FenmeVex.View
             if (nSelIndex < 0 || isInitSelectChanged) return;
 
             // 미디어 선택 장치 ID 저장
-            if (nSelIndex <= videoInDeviceList.Length)
-            {
-                mAppSettngsInfo.videoInID = videoInDeviceList[nSelIndex].symbolicLink;
-            }
+            // The combo leaves the shared camera out, so its index is not a device index.
+            mAppSettngsInfo.videoInID = ((CameraListItem)videoDeviceComboBox.SelectedItem).devinfo.symbolicLink;
         }
 
         private void SetAppSetting()
