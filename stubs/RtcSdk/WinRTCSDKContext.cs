@@ -242,6 +242,10 @@ namespace WinRTCSDK
             {
                 dump.AppendLine("device " + device.Key + " " + device.Value);
             }
+            foreach (KeyValuePair<VideoCaptureOrdinalManaged, bool> camera in mVideoMute)
+            {
+                dump.AppendLine("camera " + camera.Key + (camera.Value ? " muted" : " on"));
+            }
             dump.AppendLine("display name " + mDisplayName + ", server " + mServerAddress + ", media proxy " + mMediaProxy);
             dump.AppendLine("screen " + mScreenRect + ", media file " + mMediaFile + (mMediaFileShareOnly ? " (share only)" : ""));
             File.WriteAllText(Path.Combine(folder, "rtcsdk-" + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".dump"), dump.ToString());
