@@ -41,7 +41,6 @@ namespace MeetingBackend
         private readonly string mUploads;
         private readonly ConcurrentDictionary<string, JObject> mSessions = new ConcurrentDictionary<string, JObject>();
         private readonly ConcurrentDictionary<string, ContentResource> mContents = new ConcurrentDictionary<string, ContentResource>();
-        private readonly List<string> mHands = new List<string>();
 
         private class ContentResource
         {
@@ -202,11 +201,7 @@ namespace MeetingBackend
                     break;
                 case "/meeting/handsup":
                 case "/meeting/handsdown":
-                    lock (mHands)
-                    {
-                        mHands.Add(path.Substring("/meeting/".Length) + " " + body["meetingId"] + " " + user["account"]);
-                    }
-                    reply(e, 200, new { });
+                    reply(e, body["meetingId"] == null ? 400 : 200, new { });
                     break;
                 case "/enterpriseContacts":
                     reply(e, 200, enterpriseContacts(long.Parse(query["vs"] ?? "0")));

@@ -18,7 +18,6 @@ namespace VellaLix.Service
         private WinRTCSDKContext mSdk;
         private ContentMgr mContentMgr;
         private ContentReceiver mContentReceiver;
-        private DeviceConfigs mDeviceConfigs;
 
         private void initMedia()
         {
@@ -131,11 +130,11 @@ namespace VellaLix.Service
         }
 
         /// <summary>
-        /// The device configuration the access server pushed, kept for the session.
+        /// The access server's device configuration carries nothing the SDK takes.
         /// </summary>
         public void setDeviceConfig(DeviceConfigs configs)
         {
-            mDeviceConfigs = configs;
+            log.Info("setDeviceConfig");
         }
 
         /// <summary>

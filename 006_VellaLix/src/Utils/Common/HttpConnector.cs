@@ -15,9 +15,9 @@ namespace VellaLix.Utils.Common
     /// </summary>
     public class HttpConnector
     {
-        public const string SignatureHeader = "X-Signature";
+        private const string SignatureHeader = "X-Signature";
 
-        public static string sign(string pathAndQuery, string key)
+        private static string sign(string pathAndQuery, string key)
         {
             using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(key ?? "")))
             {
