@@ -51,6 +51,8 @@ namespace Asr.Tests
         {
             CodeSentence codes = CodeSentence.Instance;
             Assert.Equal("Zhong", PinYinCovert.Get('中'));
+            // 谁 opens the Shui run, after Fo's one-character run.
+            Assert.Equal("Shui", PinYinCovert.Get('谁'));
             Assert.Equal("", PinYinCovert.Get('亍'));
             // A character outside GB2312's first level takes its reading from ChineseChar.
             Assert.Equal(codes.SentenceConvertToNormalCode("出"), codes.SentenceConvertToNormalCode("亍"));
