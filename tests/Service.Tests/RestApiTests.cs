@@ -14,20 +14,20 @@ namespace Service.Tests
 
         private void login()
         {
-            Assert.Equal(RestAPIResults.Success, api.login("86-13800000001", "123456", "1.0.0.0"));
+            Assert.Equal(RestAPIResults.Success, api.login("+86-13800000001", "123456", "1.0.0.0"));
         }
 
         [Fact]
         public void LoginKeepsTheProfileAndMapsEachRefusal()
         {
-            Assert.Equal(RestAPIResults.RAIL_EINVALIDCRED, api.login("86-13800000001", "wrong", "1.0.0.0"));
+            Assert.Equal(RestAPIResults.RAIL_EINVALIDCRED, api.login("+86-13800000001", "wrong", "1.0.0.0"));
             Assert.Null(api.loginData);
-            Assert.Equal(RestAPIResults.RAIL_NOTIFY_400, api.login("86-19999999999", "123456", "1.0.0.0"));
-            Assert.Equal(RestAPIResults.RAIL_NOTIFY_ENOSERVICESETTING, api.login("86-13800000003", "111111", "1.0.0.0"));
+            Assert.Equal(RestAPIResults.RAIL_NOTIFY_400, api.login("+86-19999999999", "123456", "1.0.0.0"));
+            Assert.Equal(RestAPIResults.RAIL_NOTIFY_ENOSERVICESETTING, api.login("+86-13800000003", "111111", "1.0.0.0"));
 
             login();
             Assert.Equal(1001, api.loginData.userProfile.id);
-            Assert.Equal("86-13800000001", api.loginData.userProfile.cellPhone);
+            Assert.Equal("+86-13800000001", api.loginData.userProfile.cellPhone);
             Assert.True(api.loginData.isEnterprise);
             Assert.Equal("9001", api.getCloudMeetingRooms(out RestAPIResults result)[0].meetingNumber);
             Assert.Equal(RestAPIResults.Success, result);
@@ -89,7 +89,7 @@ namespace Service.Tests
         public void UnreachableServerIsANetworkFailure()
         {
             api.setServerAddress("127.0.0.1:1");
-            Assert.Equal(RestAPIResults.RAIL_FAIL_NETWORK, api.login("86-13800000001", "123456", "1.0.0.0"));
+            Assert.Equal(RestAPIResults.RAIL_FAIL_NETWORK, api.login("+86-13800000001", "123456", "1.0.0.0"));
         }
     }
 }
