@@ -47,7 +47,7 @@ namespace VellaLix.Utils.Common
                         byte[] head = Encoding.UTF8.GetBytes("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + file.Key
                             + "\"; filename=\"" + file.Key + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
                         body.Write(head, 0, head.Length);
-                        body.Write(file.Value.GetBuffer(), 0, (int)file.Value.Length);
+                        file.Value.WriteTo(body);
                         body.Write(Encoding.ASCII.GetBytes("\r\n"), 0, 2);
                     }
                     byte[] tail = Encoding.ASCII.GetBytes("--" + boundary + "--\r\n");
