@@ -20,8 +20,7 @@ namespace VellaLix.Service
         static ILog log = LogManager.GetLogger(typeof(AccessChannel).Name);
 
         private readonly INemoServiceObserver mObserver;
-        private WebSocket mSocket;
-        private volatile bool mClosedByUs;
+        private volatile WebSocket mSocket;
 
         public AccessChannel(INemoServiceObserver observer)
         {
@@ -31,12 +30,18 @@ namespace VellaLix.Service
         public void connect(string serverUrl, string securityKey)
         {
             close();
-            mClosedByUs = false;
             var socket = new WebSocket(serverUrl.Replace("http://", "ws://") + "/access?securityKey=" + Uri.EscapeDataString(securityKey ?? ""));
-            socket.OnOpen += (sender, e) => reportConnection(true, WSError.None);
+            // Only the current socket reports: one closed by us, or replaced, is no longer mSocket.
+            socket.OnOpen += (sender, e) =>
+            {
+                if (sender == mSocket)
+                {
+                    reportConnection(true, WSError.None);
+                }
+            };
             socket.OnClose += (sender, e) =>
             {
-                if (!mClosedByUs)
+                if (sender == mSocket)
                 {
                     reportConnection(false, WSError.None);
                 }
@@ -58,11 +63,11 @@ namespace VellaLix.Service
 
         public void close()
         {
-            mClosedByUs = true;
-            if (mSocket != null)
+            WebSocket socket = mSocket;
+            mSocket = null;
+            if (socket != null)
             {
-                mSocket.CloseAsync();
-                mSocket = null;
+                socket.CloseAsync();
             }
         }
 
