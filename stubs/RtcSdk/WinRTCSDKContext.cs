@@ -70,7 +70,7 @@ namespace WinRTCSDK
         private void reportCallState(int callIndex, CallStateManaged state, string uri, string reason)
         {
             string meetingId = uri.Split('@')[0];
-            var info = new CallStateChangedInfoManaged { callIndex = callIndex, state = state, reason = reason, meetingId = meetingId, remoteURI = uri, vcnumber = uri };
+            var info = new CallStateChangedInfoManaged { callIndex = callIndex, state = state, reason = reason, meetingId = meetingId, remoteURI = uri, vcnumber = meetingId };
             report(() => mCallbacks.onCallStateChanged(info));
         }
 
