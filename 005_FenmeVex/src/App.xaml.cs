@@ -79,6 +79,13 @@ namespace FenmeVex
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            // The program's log goes to the folder that feedback uploads.
+            log4net.Appender.FileAppender logFile = new log4net.Appender.FileAppender();
+            logFile.File = Path.Combine(PathUtils.GetLogDir(), "FenmeVex.log");
+            logFile.Layout = new log4net.Layout.PatternLayout("%date [%thread] %-5level %logger - %message%newline");
+            logFile.ActivateOptions();
+            log4net.Config.BasicConfigurator.Configure(logFile);
+
             // Resources are merged before any window opens, so FindResource calls such as
             // defaultDisplayName resolve.
             SetLanguageDictionary();

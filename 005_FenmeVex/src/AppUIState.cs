@@ -808,7 +808,7 @@ namespace FenmeVex
 
         public void OpenUpgradeWindow()
         {
-            UpgradeWindow.ShowDialog();
+            UpgradeWindow.ShowWindow();
         }
 
         public void OpenHostLiveWindow()

@@ -20,7 +20,7 @@ namespace FenmeVex.View
         private static ILog log = LogManager.GetLogger(typeof(CallSessionWindow).Name);
 
         private readonly CallSessionViewModel mViewModel = new CallSessionViewModel();
-        private readonly ObservableCollection<SDKLayoutInfoManaged> mLayout = new ObservableCollection<SDKLayoutInfoManaged>();
+        private readonly ObservableCollection<object> mLayout = new ObservableCollection<object>();
         private readonly DispatcherTimer mCallTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
         private DateTime mConnectedAt;
 
@@ -102,7 +102,8 @@ namespace FenmeVex.View
             mLayout.Clear();
             foreach (SDKLayoutInfoManaged entry in info.layoutInfos ?? new SDKLayoutInfoManaged[0])
             {
-                mLayout.Add(entry);
+                // WPF binds properties, and the SDK's layout entry holds fields.
+                mLayout.Add(new { entry.remoteName, entry.remoteAlias });
             }
         }
 
@@ -212,7 +213,15 @@ namespace FenmeVex.View
             if (lbScreens.SelectedIndex >= 0)
             {
                 BtnShare.IsChecked = false;
-                mViewModel.shareContentExecute(lbScreens.SelectedIndex);
+                // The last entry, other video, shares a camera or a media URL.
+                if (lbScreens.SelectedIndex == lbScreens.Items.Count - 1)
+                {
+                    AppUIState.getIntance().OpenSharingCameraSettingWindow();
+                }
+                else
+                {
+                    mViewModel.shareContentExecute(lbScreens.SelectedIndex);
+                }
                 lbScreens.SelectedIndex = -1;
             }
         }

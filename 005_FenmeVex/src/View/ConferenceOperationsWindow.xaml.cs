@@ -49,7 +49,7 @@ namespace FenmeVex.View
                     AppUIState.getIntance().CloseConferenceOperationsWindow();
                     break;
                 case CONF_POPWIN_TYPE.HOST:
-                    record.MeetingByDial.Execute(null);
+                    record.CallByList.Execute(null);
                     AppUIState.getIntance().CloseConferenceOperationsWindow();
                     break;
                 case CONF_POPWIN_TYPE.SHARE:

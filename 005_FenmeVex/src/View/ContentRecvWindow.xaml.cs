@@ -130,7 +130,15 @@ namespace FenmeVex.View
             if (lbScreens.SelectedIndex >= 0)
             {
                 BtnShare.IsChecked = false;
-                mViewModel.shareContentExecute(lbScreens.SelectedIndex);
+                // The last entry, other video, shares a camera or a media URL.
+                if (lbScreens.SelectedIndex == lbScreens.Items.Count - 1)
+                {
+                    AppUIState.getIntance().OpenSharingCameraSettingWindow();
+                }
+                else
+                {
+                    mViewModel.shareContentExecute(lbScreens.SelectedIndex);
+                }
                 lbScreens.SelectedIndex = -1;
             }
         }

@@ -719,9 +719,6 @@ namespace FenmeVex.ViewModel
             // An empty entry sends nothing, and PasswordError has already been cleared above.
             if (this.Password.Length > 0)
             {
-                // Escapes double quotes before sending, for example a"b becomes a\"b. The escaped
-                // text is also written back to Password.
-                Password = Password.Replace("\"", "\\\"");
                 NemoServiceFactory.getNemoService().restValidateCalleePassword(UserNumber, Password);
             }
         }

@@ -683,7 +683,6 @@ namespace FenmeVex.ViewModel
             // first.
             if (this.Password.Length > 0)
             {
-                this.Password = this.Password.Replace("\"", "\\\"");
                 NemoServiceFactory.getNemoService().restValidateCalleePassword(this.UserNumber, this.Password);
             }
         }

@@ -2,8 +2,8 @@ namespace VellaLix.Module.RestAPI
 {
     public class CloudMeetingRoom
     {
-        public string displayName;
-        public string meetingNumber;
-        public string password;
+        public string displayName { get; set; }
+        public string meetingNumber { get; set; }
+        public string password { get; set; }
     }
 }
