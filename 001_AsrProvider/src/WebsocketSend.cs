@@ -88,6 +88,10 @@ namespace AsrProvider
             }
             catch (Exception e)
             {
+                lock (lockobj)
+                {
+                    isWebScoketStart = false;
+                }
                 Log.Error(e.ToString());
             }
         }

@@ -135,6 +135,11 @@ namespace Asr.Tests
         [Fact]
         public void WebSocketServerBroadcastsFinalResultsToLocalClients()
         {
+            // A start while the port is taken fails; the next start opens the server.
+            var taken = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 8198);
+            taken.Start();
+            WebsocketSend.Instance.StartWebSocketServer(ClientLogger.clientTypeWord);
+            taken.Stop();
             AsrNamePipe.start(author, ClientLogger.clientTypeWord, results.Enqueue, errors.Enqueue, volumes.Enqueue, true);
             var broadcast = new ConcurrentQueue<string>();
             using (var client = new WebSocketSharp.WebSocket("ws://127.0.0.1:8198/"))
