@@ -21,7 +21,7 @@ namespace CommonTools
 
         public void commonErrorHandle(string errorMsg, string m_errorCode, Action<string> infoError, Action<string> seriousError)
         {
-            // A non-numeric code throws FormatException; a code missing from errorDictionary
+            // A non-numeric code throws FormatException; a handled code missing from errorDictionary
             // throws KeyNotFoundException.
             errorCode currentErrorCode = (errorCode)Convert.ToInt32(m_errorCode);
             switch (currentErrorCode)
@@ -47,7 +47,8 @@ namespace CommonTools
                     break;
                 default:
                     // Unlisted codes are reported as informational.
-                    infoError(AsrErrorModel.errorDictionary[currentErrorCode]);
+                    string infoText;
+                    infoError(AsrErrorModel.errorDictionary.TryGetValue(currentErrorCode, out infoText) ? infoText : errorMsg);
                     break;
             }
         }

@@ -107,6 +107,10 @@ namespace Asr.Tests
             CommonTools.AsrErrorProvider.Instace.commonErrorHandle("", "-4", m => seen.Add("info " + m), m => seen.Add("serious " + m));
             CommonTools.AsrErrorProvider.Instace.commonErrorHandle("", "-7", m => seen.Add("info " + m), m => seen.Add("serious " + m));
             Assert.Equal(new[] { "serious 麦克风没有插入，无法开启语音识别。", "info 说话声音过小。" }, seen);
+            seen.Clear();
+            // A code the handler does not list is reported with the engine's own message.
+            CommonTools.AsrErrorProvider.Instace.commonErrorHandle("设备已切换", "-12", m => seen.Add("info " + m), m => seen.Add("serious " + m));
+            Assert.Equal(new[] { "info 设备已切换" }, seen);
 
             seen.Clear();
             foreach (string code in new[] { "-6", "-2", "-7", "-1" })
