@@ -39,8 +39,12 @@ namespace CommonTools.AutoHotWord.src
         /// </summary>
         protected override void GetParticipleValues()
         {
-            // Relies on the base class having filled participleModel from the sentence before this
-            // method is called.
+            // The base class fills participleModel from the sentence before this method is called,
+            // except when the sentence is empty.
+            if (participleModel == null)
+            {
+                return;
+            }
             foreach (ResultModel item in participleModel.resultList)
             {
                 AddDictionary(item);
