@@ -247,7 +247,7 @@ namespace CommonTools
             {
                 foreach (var kv in item.keyValues)
                 {
-                    InicofigHelper.WriteIniKeys(item.section, kv.Key, kv.Value, item.IniPath);
+                    InicofigHelper.WriteIniKeys(item.section, kv.Key, getValueBySecKey(item.section, kv.Key), item.IniPath);
                 }
 
             }

@@ -36,6 +36,9 @@ namespace Asr.Tests
             SetConfigHelper.SetWordMultiPeople("1", "审判长");
             SetConfigHelper.Spirit_SetLastPosition(1, 2, 300, 400);
             GetConfigHelper.SetRemoteServiceType("2");
+            SetConfigHelper.SetFuzzyPolyphony("1");
+            // Saving writes every section, the second fuzzy-sound entry included.
+            IniRelations.saveConfig();
 
             IniRelations.refresh();
 
@@ -50,6 +53,7 @@ namespace Asr.Tests
             GetConfigHelper.Spirit_GetLastPosition(out int screenIndex, out int screenCount, out int left, out int top);
             Assert.Equal(new[] { 1, 2, 300, 400 }, new[] { screenIndex, screenCount, left, top });
             Assert.Equal("2", GetConfigHelper.GetRemoteServiceType());
+            Assert.Equal("1", GetConfigHelper.GetFuzzyPolyphonySwitch());
             // Keys nobody wrote keep their defaults.
             Assert.Equal("0.56", GetConfigHelper.GetSubtitleOpacity());
             Assert.Equal("", GetConfigHelper.GetWordMultiName("no such role"));
