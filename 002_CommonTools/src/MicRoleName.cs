@@ -232,9 +232,9 @@ namespace CommonTools
             string allChar = "[\\,\\.\\!\\?\\，\\。\\！\\？]";
 
             // Filler words go into a character class, so each character counts on its own, e.g.
-            // tone "嗯,啊" gives ^[嗯,啊]+ and not whole words; any such character elsewhere is
+            // tone "嗯,啊" gives ^[嗯,啊]+ and not whole words; punctuation elsewhere is
             // removed too.
-            string regex = string.Format("(^[{0}]+{1}*)|([{0}])", commTone, allChar);
+            string regex = string.Format("(^[{0}]+{1}*)|({1})", commTone, allChar);
             filterRegex = regex;
         }
 

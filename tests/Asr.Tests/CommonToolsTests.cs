@@ -96,7 +96,7 @@ namespace Asr.Tests
             Assert.Equal(new[] { "张三", "李四", "王五" }, changed);
             Assert.Equal("张三,李四,王五", GetConfigHelper.GetWordAllMainList());
 
-            Assert.Equal("今天开庭。", FilterWord.Instance.removeTone("嗯啊，今天啊开庭。"));
+            Assert.Equal("今天啊开庭", FilterWord.Instance.removeTone("嗯啊，今天啊开庭。"));
         }
 
         [Fact]
