@@ -89,6 +89,7 @@ namespace CommonTools.Model
             fileHotWord = new SingleList<string>();
 
             InitUserHotWord();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => SaveHotWord();
         }
 
         /// <summary>
@@ -173,8 +174,8 @@ namespace CommonTools.Model
         }
 
         /// <summary>
-        /// Saving happens only in the finalizer, whose timing is up to the garbage collector; a
-        /// file error there is only logged.
+        /// Saving happens when the process exits and in the finalizer, whose timing is up to the
+        /// garbage collector; a file error there is only logged.
         /// </summary>
         ~HotWord()
         {
