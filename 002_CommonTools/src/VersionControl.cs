@@ -93,7 +93,7 @@ namespace CommonTools
             catch (Exception ex)
             {
                 Log.Error(typeof(VersionControl), ex.ToString());
-                return true;
+                return false;
             }
         }
 

@@ -79,6 +79,20 @@ namespace Asr.Tests
             Assert.True(handled);
             waitFor(() => File.Exists(fetched));
             Assert.Equal(package, File.ReadAllBytes(fetched));
+
+            // Without the updater nothing starts, so the client is not told to close.
+            string updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "Update.exe");
+            File.Move(updater, updater + ".away");
+            try
+            {
+                handled = false;
+                Assert.False(VersionControl.Instance.checkUpdate(() => handled = true));
+                Assert.False(handled);
+            }
+            finally
+            {
+                File.Move(updater + ".away", updater);
+            }
         }
 
         private class Words : Participle
