@@ -55,8 +55,9 @@ namespace FenmeVex.View
         //确定按钮
         private void Yes_Button_Click(object sender, RoutedEventArgs e)
         {
-            // The flags start false and are set only in the LostFocus handlers, so a box never
+            // The flags start false and are set true only in the LostFocus handlers, so a box never
             // focused counts as invalid and its hint is shown.
+            mNewPasswordEnsureCorrect = mNewPasswordEnsureCorrect && tbNewPassword.Text == tbNewPasswordEnsure.Text;
             if (mCurrentPasswordCorrect && mNewPasswordCorrect && mNewPasswordEnsureCorrect)
             {
                 //老密码正确，新密码满足6-16位要求，确认密码正确，发送通知修改密码
