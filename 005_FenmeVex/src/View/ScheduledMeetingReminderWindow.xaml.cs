@@ -73,10 +73,10 @@ namespace FenmeVex.View
         private DateTime ConvertIntDateTime(double d)
         {
             DateTime time = System.DateTime.MinValue;
-            // d is milliseconds since the Unix epoch. The epoch is converted to local time first,
-            // then the offset is added. Example: d = 3,600,000 gives one hour after local midnight
-            // on the epoch.
-            time = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)).AddMilliseconds(d);
+            // d is milliseconds since the Unix epoch. The offset is added to the epoch in UTC,
+            // then the result is converted to local time. Example: d = 3,600,000 gives one hour
+            // after UTC midnight on the epoch, shown in local time.
+            time = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddMilliseconds(d).ToLocalTime();
 
             return time;
         }
