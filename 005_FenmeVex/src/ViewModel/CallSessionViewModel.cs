@@ -391,7 +391,7 @@ namespace FenmeVex.ViewModel
                 {
                     // disconnectReason is used as a resource key; an unknown key falls back to the
                     // default error tip.
-                    err_str = (String)Application.Current.FindResource(disconnectReason);
+                    err_str = (String)Application.Current.FindResource(disconnectReason ?? "DefaultErrorTip");
                 }
                 catch (System.Windows.ResourceReferenceKeyNotFoundException e)
                 {
