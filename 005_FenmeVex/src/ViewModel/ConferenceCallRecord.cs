@@ -108,9 +108,9 @@ namespace FenmeVex.ViewModel
             // 更新呼叫历史列表
             foreach (var cr in callRecord)
             {
-                // The null check covers only url; a record whose PortrailUrl is null throws on
-                // Equals.
-                if (url != null && cr.Peer.PortrailUrl.Equals(url))
+                // Equals is called on url, so a record whose PortrailUrl is null simply does not
+                // match.
+                if (url != null && url.Equals(cr.Peer.PortrailUrl))
                 {
                     log.Info("update portrait in call record " + url);
                     // Download callbacks may come from another thread; the image is set on the UI
@@ -344,7 +344,7 @@ namespace FenmeVex.ViewModel
                 for (int index = Devices.Count - 1; index >= 0; --index)
                 {
                     DeviceDetail detail = Devices.ElementAt(index);
-                    if (detail.Info.PortrailUrl.Equals(url))
+                    if (url.Equals(detail.Info.PortrailUrl))
                     {
                         AppUIState.getIntance().AppDispatcher.Invoke(() =>
                         {
@@ -952,6 +952,10 @@ namespace FenmeVex.ViewModel
             CallState = UserCallState.CallStateInit;
             ServerConnected = true;
             mCellPhoneNumber = string.Empty;
+            MyCloudMeeting = string.Empty;
+            MyCloudMeetingName = string.Empty;
+            MyCloudMeetingNumber = string.Empty;
+            MyCloudMeetingPassword = string.Empty;
             UserNumber = string.Empty;
             mRoundPicture = string.Empty;
             NumberValidate = true;
