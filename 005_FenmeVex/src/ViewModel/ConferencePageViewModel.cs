@@ -76,7 +76,7 @@ namespace FenmeVex.ViewModel
         {
             foreach (CallRecord cr in callRecord)
             {
-                if (url != null && cr.Peer.PortrailUrl.Equals(url))
+                if (url != null && url.Equals(cr.Peer.PortrailUrl))
                 {
                     log.Info("update portrait in call record " + url);
                     AppUIState.getIntance().AppDispatcher.Invoke(() => { cr.Image = decodeImage(localFileName); });
@@ -275,7 +275,7 @@ namespace FenmeVex.ViewModel
                 for (int i = Devices.Count - 1; i >= 0; i--)
                 {
                     DeviceDetail dd = Devices.ElementAt(i);
-                    if (dd.Info.PortrailUrl.Equals(url))
+                    if (url.Equals(dd.Info.PortrailUrl))
                     {
                         int index = i;
                         // Download callbacks may arrive off the UI thread; collection and image
