@@ -268,11 +268,11 @@ namespace FenmeVex.ViewModel
                 for (c = 0; c < size; c++)
                 {
                     List<string> lst = new List<string>();// store group user ids in local database
-                    foreach (string nemoId in add.groups[c].nemos)
+                    foreach (string nemoId in add.groups[c].nemos ?? Enumerable.Empty<string>())
                     {
                         lst.Add(nemoId);
                     }
-                    foreach (string userId in add.groups[c].users)
+                    foreach (string userId in add.groups[c].users ?? Enumerable.Empty<string>())
                     {
                         lst.Add(userId);
                     }
@@ -398,10 +398,13 @@ namespace FenmeVex.ViewModel
 
         private string getFirstC(string str)
         {
-            // An empty name would make Substring(0, 1) throw here, so callers must pass a
-            // non-empty string. A null name throws on CompareTo.
+            // An empty name is put under "#". A null name throws on CompareTo.
             if (str.CompareTo("啊") < 0)
             {
+                if (str.Length == 0)
+                {
+                    return "#";
+                }
                 string s = str.Substring(0, 1).ToUpper();
                 if (Char.IsNumber(s, 0))
                 {
@@ -1240,6 +1243,8 @@ namespace FenmeVex.ViewModel
         {
             GetContactListSta = 0;
             Devices.Clear();
+            Devices4Display.Clear();
+            mGroupUserIds.Clear();
             callRecord.Clear();
             // CurrentRecord ignores null, so the previous record is kept. SearchString also only
             // changes when it differs, and clearing it triggers a rebuild.
