@@ -13,7 +13,7 @@ namespace FenmeVex.ViewModel
         public EDeviceType Type { get; set; }
 
         /// <summary>
-        /// Unlike the other constructor, this one keeps null id, name, number and url, so Equals or
+        /// Unlike the other constructor, this one keeps null id, name, number and url, so
         /// GetHashCode can throw on such an instance.
         /// </summary>
         public DeviceInfo(string id, string displayName, string number, string url, EDeviceType type, string password = null)
@@ -61,9 +61,9 @@ namespace FenmeVex.ViewModel
             {
                 return false;
             }
-            return Id.Equals(info.Id) && DisplayName.Equals(info.DisplayName) && 
-                Number.Equals(info.Number) && PortrailUrl.Equals(info.PortrailUrl) &&  
-                Type.Equals(info.Type) && Password.Equals(info.Password) && NeedPassword == info.NeedPassword;
+            return String.Equals(Id, info.Id) && String.Equals(DisplayName, info.DisplayName) && 
+                String.Equals(Number, info.Number) && String.Equals(PortrailUrl, info.PortrailUrl) &&  
+                Type.Equals(info.Type) && String.Equals(Password, info.Password) && NeedPassword == info.NeedPassword;
         }
 
         /// <summary>
