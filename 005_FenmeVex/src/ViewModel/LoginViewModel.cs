@@ -615,7 +615,7 @@ namespace FenmeVex.ViewModel
                     CurrentUsersInfo = usersInfo.ElementAt(0);
                 }
             }
-            // The store is rebuilt from the list; rewritten entries carry no login date.
+            // The store is rebuilt from the list; rewritten entries keep their login date.
             NemoServiceFactory.getNemoService().dbClearAllLoginUser();
             foreach (UserLoginInfo u in UsersInfo) 
             { 
@@ -623,6 +623,7 @@ namespace FenmeVex.ViewModel
                 userInfo.userID = u.CountryCode + "-" + u.Name;
                 userInfo.autoLogin = u.AutoLogin;
                 userInfo.storePassword = u.StorePassword;
+                userInfo.date = u.LoginDate;
                 if (u.StorePassword)
                 {
                     userInfo.password = PasswordProtection.protect(u.Password);
