@@ -96,8 +96,8 @@ namespace FenmeVex.ViewModel
                 String number = userProfile.cellPhone;
                 mCellPhoneNumber = userProfile.cellPhone;
                 // Drops the country prefix for display, e.g. "+86-12345" shows as "12345"; a null
-                // cellPhone throws here.
-                int index = number.IndexOf('-');
+                // cellPhone is left as is.
+                int index = null == number ? -1 : number.IndexOf('-');
                 if (-1 != index)
                 {
                     number = number.Substring(index + 1);
