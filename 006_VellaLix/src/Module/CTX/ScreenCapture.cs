@@ -90,19 +90,21 @@ namespace VellaLix.Module.CTX
                     pci.cbSize = Marshal.SizeOf(typeof(User32.CURSORINFO));
                     if (User32.GetCursorInfo(out pci) && pci.flags == 1)
                     {
-                        // Cursor position is in screen coordinates and is not shifted by rect's
+                        // Cursor position is in screen coordinates and is shifted by rect's
                         // origin.
-                        User32.DrawIcon(g.GetHdc(), pci.ptScreenPos.x, pci.ptScreenPos.y, pci.hCursor);
+                        User32.DrawIcon(g.GetHdc(), pci.ptScreenPos.x - rect.Left, pci.ptScreenPos.y - rect.Top, pci.hCursor);
                         g.ReleaseHdc();
                     }
-                    // The scale-down decision looks at the primary screen size, not the selected
-                    // area.
+                    // The scale-down decision looks at the primary screen size; the selected
+                    // area is scaled by the same factor.
                     BitmapResolution bitmapResolution = determinateResoltion();
                     Bitmap bmpTmp = bitmap;
                     bool bIsNewBitmap = false;
                     if (null != bitmapResolution)
                     {
-                        bmpTmp = ResizeImage(bitmap, bitmapResolution.Width, bitmapResolution.Height);
+                        int screenWidth = (int)(thisDpiWidthFactor * SystemParameters.PrimaryScreenWidth);
+                        int screenHeight = (int)(thisDpiHeightFactor * SystemParameters.PrimaryScreenHeight);
+                        bmpTmp = ResizeImage(bitmap, Math.Max(1, bitmap.Width * bitmapResolution.Width / screenWidth), Math.Max(1, bitmap.Height * bitmapResolution.Height / screenHeight));
                         bIsNewBitmap = true;
                     }
                     try
