@@ -434,10 +434,13 @@ internal partial class Module1
     internal static unsafe int ResetScreenDup(global::WinRTCSDK.DXGIScreenDup* b)
     {
         ReleaseScreenDup(b);
-        kee(b);
-        kei(b);
-        kem(b, *(global::tagRECT*)b);
-        var g = 0;
+        var g = kee(b);
+        if (g >= 0)
+            g = kei(b);
+        if (g >= 0)
+            g = kem(b, *(global::tagRECT*)b);
+        if (g > 0)
+            g = 0;
         return g;
     }
 
@@ -454,7 +457,7 @@ internal partial class Module1
         l = ((alpha * (color2 & 16711935u)) >> 8);
         h = (((256u - alpha) * (color1 & 65280u)) >> 8);
         g = ((alpha * (color2 & 65280u)) >> 8);
-        b = (((m | l) & 16711935u) + ((h | g) & 65280u));
+        b = (((m & 16711935u) + (l & 16711935u)) + ((h & 65280u) + (g & 65280u)));
         return b;
     }
 
