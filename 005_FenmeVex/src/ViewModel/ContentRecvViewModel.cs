@@ -393,7 +393,7 @@ namespace FenmeVex.ViewModel
                 try
                 {
                     // The disconnect reason doubles as a resource key for the message shown.
-                    t_txt = (string)Application.Current.FindResource(disconnectReason);
+                    t_txt = (string)Application.Current.FindResource(disconnectReason ?? "DefaultErrorTip");
                 }
                 catch (ResourceReferenceKeyNotFoundException error)
                 {
