@@ -54,7 +54,7 @@ namespace FenmeVex.ViewModel
             {
                 if (url != null)
                 {
-                    if (cr.Peer.PortrailUrl.Equals(url))
+                    if (url.Equals(cr.Peer.PortrailUrl))
                     {
                         log.Info("update portrait in call record " + url);
                         AppUIState.getIntance().AppDispatcher.Invoke(
@@ -956,7 +956,7 @@ namespace FenmeVex.ViewModel
                 for (int j = Devices.Count - 1; j >= 0; j--)
                 {
                     DeviceDetail a = Devices.ElementAt(j);
-                    if (a.Info.PortrailUrl.Equals(url))// update portrait
+                    if (url.Equals(a.Info.PortrailUrl))// update portrait
                     {
                         log.Info("update device portrait " + url);
                         a.Image = decodeImage(localFileName);

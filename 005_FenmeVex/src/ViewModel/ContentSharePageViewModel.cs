@@ -103,7 +103,7 @@ namespace FenmeVex.ViewModel
         {
             foreach (CallRecord cr in callRecord)
             {
-                if (url != null && cr.Peer.PortrailUrl.Equals(url))
+                if (url != null && url.Equals(cr.Peer.PortrailUrl))
                 {
                     log.Info("update portrait in call record " + url);
                     AppUIState.getIntance().AppDispatcher.Invoke(() =>
