@@ -804,6 +804,9 @@ namespace FenmeVex.ViewModel
             this.CallState = UserCallState.CallStateInit;
             this.ServerConnected = true;
             this.mCellPhoneNumber = String.Empty;
+            this.MyCloudMeetingName = String.Empty;
+            this.MyCloudMeetingNumber = String.Empty;
+            this.MyCloudMeetingPassword = String.Empty;
             this.UserNumber = String.Empty;
             this.mRoundPicture = string.Empty;
             this.NumberValidate = true;
