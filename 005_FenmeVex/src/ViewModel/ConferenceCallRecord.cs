@@ -888,8 +888,8 @@ namespace FenmeVex.ViewModel
             if (userProfile != null)
             {
                 UserDisplayName = userProfile.displayName;
-                string cellPhoneNumber = userProfile.cellPhone;
-                mCellPhoneNumber = userProfile.cellPhone;
+                string cellPhoneNumber = userProfile.cellPhone ?? string.Empty;
+                mCellPhoneNumber = userProfile.cellPhone ?? string.Empty;
                 // Only the text after the first '-' is shown as the user number, e.g.
                 // "86-13800000000" gives "13800000000"; the full value is kept for logout and
                 // saving records.

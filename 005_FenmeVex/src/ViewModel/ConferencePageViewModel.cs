@@ -446,8 +446,8 @@ namespace FenmeVex.ViewModel
             if (userProfile != null)
             {
                 UserDisplayName = userProfile.displayName;
-                String phoneNumber = userProfile.cellPhone;
-                this.mCellPhoneNumber = userProfile.cellPhone;
+                String phoneNumber = userProfile.cellPhone ?? String.Empty;
+                this.mCellPhoneNumber = userProfile.cellPhone ?? String.Empty;
                 // A cell phone written as "prefix-number" is shown without its prefix, for example
                 // "86-13800000000" becomes "13800000000". The full value is still kept as the user
                 // ID for saving records and for logout.

@@ -989,11 +989,11 @@ namespace FenmeVex.ViewModel
             if (userProfile != null)
             {
                 UserDisplayName = userProfile.displayName;
-                string temp = userProfile.cellPhone;
-                mCellPhoneNumber = userProfile.cellPhone;
+                string temp = userProfile.cellPhone ?? string.Empty;
+                mCellPhoneNumber = userProfile.cellPhone ?? string.Empty;
                 mUserID = userProfile.id.ToString();
                 // Everything up to and including the first '-' is dropped from the number. For
-                // example "86-13800000000" becomes "13800000000". A null cellPhone throws here.
+                // example "86-13800000000" becomes "13800000000". A null cellPhone counts as empty.
                 int index = temp.IndexOf('-');
                 if (-1 != index)
                 {

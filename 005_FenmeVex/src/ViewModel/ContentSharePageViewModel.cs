@@ -236,7 +236,7 @@ namespace FenmeVex.ViewModel
         }      
 
         /// <summary>
-        /// cellPhone must not be null when a profile is given, because IndexOf is called on it. The
+        /// A null cellPhone counts as empty. The
         /// full value is kept for logout. Only the text after the first '-' is shown, e.g.
         /// "+86-13800000000" gives "13800000000".
         /// </summary>
@@ -246,8 +246,8 @@ namespace FenmeVex.ViewModel
             {
                 UserDisplayName = userProfile.displayName;
 
-                string num = userProfile.cellPhone;
-                mCellPhoneNumber = userProfile.cellPhone;
+                string num = userProfile.cellPhone ?? string.Empty;
+                mCellPhoneNumber = userProfile.cellPhone ?? string.Empty;
                 int index = num.IndexOf('-');
                 if (-1 != index)
                 {
