@@ -1,5 +1,5 @@
 // Part of the stand-in for the native RTC SDK (compiled into the WinRTCSDK assembly): the callback
-// interface through which the SDK reports its events, as Module1.14.cs calls it.
+// interface through which the SDK reports its events, as Module1.ContextObserver.cs calls it.
 namespace WinRTCSDK
 {
     public interface IWinRTCSDKCallbacks
