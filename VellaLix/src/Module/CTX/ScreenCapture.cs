@@ -143,7 +143,7 @@ namespace VellaLix.Module.CTX
             int screenWidth = (int)(thisDpiWidthFactor * SystemParameters.PrimaryScreenWidth);
             int screenHeight = (int)(thisDpiHeightFactor * SystemParameters.PrimaryScreenHeight);
             // Screens up to 1920x1080 pixels in area and within 2880x1620 are sent unscaled.
-            if (screenWidth * screenHeight <= 2073600 && screenWidth <= 2880 && screenHeight <= 1620)
+            if (screenWidth * screenHeight <= DEFAULT_WIDTH * DEFAULT_HEIGHT && screenWidth <= 2880 && screenHeight <= 1620)
             {
                 return null;
             }
