@@ -248,7 +248,7 @@ namespace VellaLix.Module.CTX
 		 */
         private int nextDuration(Int64 before, Int64 after, Int64 bitrate, Int64 realBandWidth)
         {
-            long maxT = (long)DUARTION;
+            long maxT = DUARTION;
             if (bitrate > 0 && bitrate < MAX_BITRATE / 2)
             {//real bitrate < 128kbps(since only about 1/3 is the real bitreate
                 maxT = DUARTION / 3;
