@@ -236,9 +236,8 @@ namespace FenmeVex.ViewModel
         }      
 
         /// <summary>
-        /// A null cellPhone counts as empty. The
-        /// full value is kept for logout. Only the text after the first '-' is shown, e.g.
-        /// "+86-13800000000" gives "13800000000".
+        /// A null cellPhone counts as empty. The full value is kept for logout. Only the text after
+        /// the first '-' is shown, e.g. "+86-13800000000" gives "13800000000".
         /// </summary>
         public void onUserProfileChanged(UserProfile userProfile)
         {
