@@ -3,6 +3,8 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using AsrProvider;
 using AsrProvider.Model;
@@ -136,7 +138,7 @@ namespace Asr.Tests
         public void WebSocketServerBroadcastsFinalResultsToLocalClients()
         {
             // A start while the port is taken fails; the next start opens the server.
-            var taken = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 8198);
+            var taken = new TcpListener(IPAddress.Loopback, 8198);
             taken.Start();
             WebsocketSend.Instance.StartWebSocketServer(ClientLogger.clientTypeWord);
             taken.Stop();
