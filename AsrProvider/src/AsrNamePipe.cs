@@ -108,14 +108,21 @@ namespace AsrProvider
             successHandle = m_successHandle;
             errorHandle = m_errorHandle;
             volumeHandle = m_volumeHandle;
+            originMsg = null;
             mAsrName = asrName;
 
             if (isStarted)
             {
-                // Killing the old engine here leaves the old pipes, writers and tasks as they
-                // were, and those tasks only stop once isStarted becomes false.
+                // isStarted is cleared before the old engine is killed, so its exit is not
+                // reported, and the old tasks end on their closed pipes before new ones start.
+                isStarted = false;
                 killAsrExe();
-
+                CloseAllPipe();
+                queueMsgTask.Wait(2000);
+                if (receiveMsgTask != null)
+                {
+                    receiveMsgTask.Wait(2000);
+                }
             }
             //检测debug模式开启
             var myDocumentFolder = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
@@ -188,8 +195,7 @@ namespace AsrProvider
         //有WS或原始数据需要发送
         static void dequeOriginMsg()
         {
-            // Messages left over from an earlier session are drained first. The exit error that
-            // asrProcess_Exited queues during a restart can be lost here.
+            // Messages left over from an earlier session are drained first.
             string flush;
             do
             {
@@ -218,10 +224,10 @@ namespace AsrProvider
         //只注册回调所有语音数据的方式
         public static void start(Author authorInfo, string startBy,Action<string> m_originMsg)
         {
-            originMsg = m_originMsg;
             // Passes null handlers. In this mode sendToClient sends every message to originMsg and
             // skips parsing.
             start(authorInfo, startBy, null, null);
+            originMsg = m_originMsg;
         }
 
         /// <summary>
@@ -447,10 +453,6 @@ namespace AsrProvider
             {
                 return;
             }
-            // The writers close before the pipes do, so a result parsed after this point throws in
-            // the parser and is only logged.
-            asrContentWriter.Close();
-            asrJsonWriter.Close();
             // This has to run while isStarted is still true, because SendAsrCloseMsg sends nothing
             // otherwise.
             SendAsrCloseMsg();
@@ -481,6 +483,9 @@ namespace AsrProvider
             {
                 receiveMsgTask.Wait(2000);
             }
+            // The writers close once the tasks are done, so results parsed until then are kept.
+            asrContentWriter.Close();
+            asrJsonWriter.Close();
             Upload.uploadFile(asrContentPath, jsonContentPath, startClient,ClientLogger.ClientType,guid);
         }
         /// <summary>

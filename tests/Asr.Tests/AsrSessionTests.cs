@@ -38,8 +38,6 @@ namespace Asr.Tests
         public void Dispose()
         {
             AsrNamePipe.stop();
-            // The callbacks are static: a raw-mode callback would take the next session's messages.
-            AsrNamePipe.setHandle();
             WebsocketSend.Instance.StopWebsocket();
             SetConfigHelper.SetCommitteeRemote("0");
         }
@@ -96,6 +94,34 @@ namespace Asr.Tests
             Assert.Contains("\"msgType\":\"volume\"", raw.First());
             Assert.Contains("\"status_code\":0", raw.Last());
             Assert.Empty(results);
+
+            // A later start with handlers takes the messages from the raw callback.
+            AsrNamePipe.stop();
+            Thread.Sleep(1000 - DateTime.Now.Millisecond);
+            start();
+            waitFor(() => results.Any(r => r.StatusCode == Status.Complete));
+            Assert.Equal(3, raw.Count);
+        }
+
+        [Fact]
+        public void StartingAgainEndsTheRunningSessionAndTheNewOneGoesOn()
+        {
+            say("开庭");
+            start();
+            waitFor(() => results.Any(r => r.StatusCode == Status.Complete));
+            var oldPipe = AsrNamePipe.pipeReceiveContentServer;
+            var oldTasks = new[] { AsrNamePipe.receiveMsgTask, AsrNamePipe.queueMsgTask };
+
+            start();
+            say("请坐");
+            waitFor(() => results.Count(r => r.StatusCode == Status.Complete) == 3);
+            Thread.Sleep(500);
+
+            Assert.Empty(errors);
+            Assert.True(AsrNamePipe.isStarted);
+            Assert.True(oldTasks.All(task => task.IsCompleted));
+            Assert.False(oldPipe.IsConnected);
+            Assert.Equal(new[] { "开庭", "开庭", "请坐" }, results.Where(r => r.StatusCode == Status.Complete).Select(r => r.CurrentWord));
         }
 
         [Fact]
