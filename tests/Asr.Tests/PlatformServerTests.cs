@@ -112,6 +112,11 @@ namespace Asr.Tests
             Assert.Equal(2, counted.HotwordMap["张三"].Count);
             Assert.Equal("nr", counted.HotwordMap["张三"].Type);
             Assert.Equal("w", counted.HotwordMap["，"].Type);
+
+            // A new sentence replaces the counts of the old one.
+            counted.ModifySentence("李四和李四");
+            Assert.Equal(new[] { "李四", "和" }, counted.HotwordMap.Keys);
+            Assert.Equal(2, counted.HotwordMap["李四"].Count);
         }
 
         [Fact]

@@ -67,6 +67,7 @@ namespace CommonTools.AutoHotWord.src
         {
             analysisStr = sentence;
             RequestParticipleByPost();
+            GetParticipleValues();
         }
 
         /// <summary>

@@ -45,6 +45,8 @@ namespace CommonTools.AutoHotWord.src
             {
                 return;
             }
+            // Rebuilt from the current sentence, so ModifySentence does not add to the old counts.
+            HotwordMap.Clear();
             foreach (ResultModel item in participleModel.resultList)
             {
                 AddDictionary(item);
