@@ -2253,11 +2253,13 @@ namespace FenmeVex
         {
             mAppDispatcher.BeginInvoke(new Action(delegate()
             {
-                 // Frames are queued at Render priority; mContentRecvWindow is dereferenced
-                 // without a null check, while the next line goes through the lazily creating
-                 // property.
-                 mContentRecvWindow.SetContentImageResource();
-                 ((ContentRecvViewModel)ContentRecvWindow.DataContext).onContentFrameReady(bs);
+                 // Frames are queued at Render priority; one that arrives while the receive window
+                 // is closed is dropped.
+                 if (null != mContentRecvWindow)
+                 {
+                     mContentRecvWindow.SetContentImageResource();
+                     ((ContentRecvViewModel)ContentRecvWindow.DataContext).onContentFrameReady(bs);
+                 }
             }),DispatcherPriority.Render);
         }
 
