@@ -122,10 +122,12 @@ namespace FenmeVex.View
                 bool bDefaultAudioInDevice = false;
                 // Selection order: index 0 first, then the device whose symbolicLink matches the
                 // saved ID; the communications-role device is used only when no saved ID matched.
+                // The saved ID is read first: selecting index 0 records that device as the choice.
+                string savedAudioInID = mAppSettngsInfo.audioInID;
                 audioInDeviceComboBox.SelectedIndex = 0;
                 for (var j = 0; j < audioInDeviceList.Length; j++)
                 {
-                    if (audioInDeviceList[j].symbolicLink.Equals(mAppSettngsInfo.audioInID))
+                    if (audioInDeviceList[j].symbolicLink.Equals(savedAudioInID))
                     {
                         bDefaultAudioInDevice = true;
                         audioInDeviceComboBox.SelectedIndex = j;
@@ -172,10 +174,11 @@ namespace FenmeVex.View
                 bool bDefaultAudioOutDevice = false;
                 // Same selection order as the audio input list: index 0, saved ID match, then
                 // communications-role device.
+                string savedAudioOutID = mAppSettngsInfo.audioOutID;
                 audioOutDeviceComboBox.SelectedIndex = 0;
                 for (var j = 0; j < audioOutDeviceList.Length; j++)
                 {
-                    if (audioOutDeviceList[j].symbolicLink.Equals(mAppSettngsInfo.audioOutID))
+                    if (audioOutDeviceList[j].symbolicLink.Equals(savedAudioOutID))
                     {
                         bDefaultAudioOutDevice = true;
                         audioOutDeviceComboBox.SelectedIndex = j;
@@ -224,11 +227,12 @@ namespace FenmeVex.View
             {
                 // Video has no communications-role fallback; without a saved match the first
                 // listed camera stays selected.
+                string savedVideoInID = mAppSettngsInfo.videoInID;
                 videoDeviceComboBox.SelectedIndex = 0;
                 // 사용자 환경설정 장치가 지원될 경우 .. 
                 for (var j = 0; j < videoDeviceComboBox.Items.Count; j++)
                 {
-                    if (((CameraListItem)videoDeviceComboBox.Items[j]).devinfo.symbolicLink.Equals(mAppSettngsInfo.videoInID))
+                    if (((CameraListItem)videoDeviceComboBox.Items[j]).devinfo.symbolicLink.Equals(savedVideoInID))
                     {
                         videoDeviceComboBox.SelectedIndex = j;
                         break;
